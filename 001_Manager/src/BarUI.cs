@@ -1,0 +1,45 @@
+using dbc;
+using UnityEngine;
+
+public class BarUI : FixedTimeUpdateUI
+{
+    public BarItemUI BarItemCoin;
+
+    public BarItemUI BarItemGold;
+
+    public override void InitUIData()
+    {
+        base.InitUIData();
+
+
+        // Clears the coin daily draw count once per reset period.
+        if (IsReset(ISingleton<BarMgr>.Instance().GetLastUpdateTimesTime(BarType.Coin)))
+        {
+            ISingleton<BarMgr>.Instance().UpdateTimesTime(BarType.Coin);
+        }
+
+        BarItemCoin.SetData(BarType.Coin);
+
+        BarItemGold.SetData(BarType.Gold);
+    }
+
+    public override void OnMsg(WindowMsgID msgId, object param)
+    {
+        base.OnMsg(msgId, param);
+
+        if (msgId == WindowMsgID.BarLotteryCallBack)
+        {
+            BarItemCoin.SetData(BarType.Coin);
+
+            BarItemGold.SetData(BarType.Gold);
+        }
+    }
+
+    /// <summary>
+    /// The periodic refresh reloads only the coin card so its daily counter shows correctly.
+    /// </summary>
+    public override void FixedUpdateUI()
+    {
+        BarItemCoin.SetData(BarType.Coin);
+    }
+}
