@@ -6,7 +6,7 @@ public class AttrUI : MonoBehaviour
 {
     public Text AttrName;
     public Text AttrValue;
-    public void SetData(ItemInfo info,ItemAttr attr)
+    public void SetData(ItemInfo info,ItemAttr attr, int index = -1)
     {
        AttrName.text = Util.GetAttrNameByID(attr.id);
         if (info != null)

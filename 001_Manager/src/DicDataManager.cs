@@ -13,7 +13,7 @@ public class DicDataManager
     private static DicDataManager Instance;
     #endregion
     #region ALL DataType
-    public Dictionary<int, UIManager> dic_UIManager;
+    public Dictionary<int, dbc.UIManager> dic_UIManager;
     public Dictionary<uint, Item> dic_Item;
     public Dictionary<uint, ItemUse> dic_ItemUse;
     public Dictionary<string, GlobalVariables> m_GlobalVariables;
@@ -383,7 +383,7 @@ public class DicDataManager
 
 		// This map is keyed by int, like Information, TriggerRare, Barracks, ZhouID and UpStar.
 		// The other tables use uint, so callers must pass the matching key type.
-		dic_UIManager = ProtoTool.BuildMap<int, UIManager>("ID", uiManager.tlist);
+		dic_UIManager = ProtoTool.BuildMap<int, dbc.UIManager>("ID", uiManager.tlist);
     }
 
     void LoadGlobalVariables()

@@ -65,7 +65,7 @@ public class EquipCaseUI : MonoBehaviour
             // Only type-3 items in the normal pack with the smithy's quality can be smelted.
             if (a.GetType() == 3 &&
                 quality == a.m_qaulity &&
-                a.package_type == PackType.PackType_Normal)
+                a.package_type == PackageType.PackageType_Common)
             {
                 list.Add(a);
             }

@@ -27,7 +27,7 @@ public class EquipMakeItem : MonoBehaviour
     /// newItem shows only the coloured name; otherwise it counts owned items against num. Equipment
     /// (type 3) counts single items, others read a stack's num.
     /// </summary>
-    public void SetData(uint id, int num, bool newItem)
+    public void SetData(uint id, int num, bool newItem = false)
     {
         isEquip = false;//isEquip装备属性
         Eitem.SetData(id);//根据ID设置物品UI

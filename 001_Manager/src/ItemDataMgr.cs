@@ -282,11 +282,11 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
             // Hero attributes are refreshed from the hero table on every load rather than taken
             // from the save.
             if (info.GetType() == 4) {
-                dbc.Hero data = DicDataManager.GetInstance().dic_Hero[info.Id];
-                info.EquipAttrList[0].attrValue = data.BaseValue1;
-                info.EquipAttrList[1].attrValue = data.BaseValue2;
-                info.EquipAttrList[2].attrValue = data.BaseValue3;
-                info.EquipAttrList[3].attrValue = data.BaseValue4;
+                dbc.Hero hero = DicDataManager.GetInstance().dic_Hero[info.Id];
+                info.EquipAttrList[0].attrValue = hero.BaseValue1;
+                info.EquipAttrList[1].attrValue = hero.BaseValue2;
+                info.EquipAttrList[2].attrValue = hero.BaseValue3;
+                info.EquipAttrList[3].attrValue = hero.BaseValue4;
             }
         }
         ArmyDataMgr.Instance().UpDateArmyData();

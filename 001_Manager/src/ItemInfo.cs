@@ -6,7 +6,7 @@ using dbc;
 /// Holds one stack of items: the table row it came from, the count, where it sits in a package, and
 /// per-instance state such as level, skill progress, quality and inlaid gems.
 /// </summary>
-public class ItemInfo
+public partial class ItemInfo
 {
     public uint Id;
     public int num;

@@ -1,0 +1,9 @@
+public enum ActivityType
+{
+    Facebook,
+    Plane,
+    Qiandao,
+    Login,
+    FirseRecharge,
+    Junxian,
+}

@@ -1,0 +1,9 @@
+public enum AttrType
+{
+    MinAttack,
+    MaxAttack,
+    Defence,
+    Hp,
+    MinAttackAdd,
+    MaxAttackAdd,
+}

@@ -1,0 +1,6 @@
+public struct BagToggleContent
+{
+    public PackageType pg;
+
+    public ItemType ty;
+}

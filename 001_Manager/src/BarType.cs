@@ -1,0 +1,5 @@
+public enum BarType
+{
+    Coin,
+    Gold,
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class BarracksMgr : ISingleton<BarracksMgr>
+{
+    public void SetBarracksData(BarracksMgr data)
+    {
+        ISingleton<BarracksMgr>.instance = data;
+    }
+}

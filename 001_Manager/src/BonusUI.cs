@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+public class BonusUI : MonoBehaviour
+{
+    public void SetData(ArmyType type)
+    {
+        throw new NotImplementedException("area E");
+    }
+}

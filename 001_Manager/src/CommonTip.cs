@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// The short pop-up tips: a text, a hint-table text by id, a change of fight power, and the
+/// not-enough-money refusals.
+/// </summary>
+public class CommonTip : ISingleton<CommonTip>
+{
+    public void ShowTip(string content, TipType type = TipType.PopTip, float time = 1.5f)
+    {
+        Debug.Log("[Tip] " + content);
+    }
+
+    /// <summary>
+    /// The Hint row's text with {0}, {1}… filled from args.
+    /// </summary>
+    public void ShowTipsById(int id, params object[] args)
+    {
+        ShowTip(string.Format(DicDataManager.GetInstance().dic_LanguageID[id].Text, args));
+    }
+
+    /// <summary>
+    /// Shows the change only when the fight power changed.
+    /// </summary>
+    public void ShowFight(int previous, int later)
+    {
+        if (later != previous)
+        {
+            ShowTip("战力 " + (later > previous ? "+" : "") + (later - previous));
+        }
+    }
+
+    public void ShowCoinNotEnough()
+    {
+        ShowTip("银币不足");
+    }
+
+    public void ShowGoldNotEnough(WindowID fromWindow)
+    {
+        ShowTip("元宝不足");
+    }
+}

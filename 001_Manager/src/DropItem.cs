@@ -1,0 +1,6 @@
+public class DropItem
+{
+    public uint id;
+
+    public int num;
+}

@@ -1,0 +1,10 @@
+using dbc;
+
+public struct EquipMakeType
+{
+    public bool IsFromMap;
+
+    public uint ItemID;
+
+    public int MapID;
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class ExchangeMgr : ISingleton<ExchangeMgr>
+{
+    public void SetExchangeData(ExchangeMgr data)
+    {
+        ISingleton<ExchangeMgr>.instance = data;
+    }
+}

@@ -1,0 +1,4 @@
+public enum FormatType
+{
+    hour_min_sec,
+}

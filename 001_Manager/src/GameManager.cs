@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GameManager : MonoBehaviour
+{
+    public bool bResourceInited;
+
+    public static GameManager Instance { get; set; }
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class JunJiChuMgr : ISingleton<JunJiChuMgr>
+{
+    public void SetJunJiChuData(JunJiChuMgr data)
+    {
+        ISingleton<JunJiChuMgr>.instance = data;
+    }
+}

@@ -1,0 +1,10 @@
+public enum MapBulidType
+{
+    DakWndBulid,
+    BaoLei,
+    None,
+    YingXiongTa,
+    ChengChi,
+    CunZhuang,
+    DongXue,
+}

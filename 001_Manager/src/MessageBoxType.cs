@@ -1,0 +1,4 @@
+public enum MessageBoxType
+{
+    Cancle_OK,
+}

@@ -1,0 +1,6 @@
+public enum OfflineType
+{
+    None,
+    DisConenctByServer,
+    SendMsgFail,
+}

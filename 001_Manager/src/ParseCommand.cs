@@ -1,0 +1,1 @@
+public delegate bool ParseCommand(Message msg);

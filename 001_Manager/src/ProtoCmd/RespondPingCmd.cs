@@ -1,0 +1,9 @@
+using ProtoBuf;
+
+namespace ProtoCmd
+{
+    [ProtoContract]
+    public class RespondPingCmd : Extensible
+    {
+    }
+}

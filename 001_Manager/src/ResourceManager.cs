@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the game's assets from Resources: text assets (tables, map texts, the atlas map) and
+/// sprites by name.
+/// </summary>
+public class ResourceManager
+{
+    private static ResourceManager instance;
+
+    public static ResourceManager GetInstance()
+    {
+        if (instance == null)
+        {
+            instance = new ResourceManager();
+        }
+        return instance;
+    }
+
+    public static Sprite LoadSprite(string name)
+    {
+        return Resources.Load<Sprite>(name);
+    }
+
+    /// <summary>
+    /// The asset at path; name is the asset's own name, which path already ends in. Null when the
+    /// asset is missing.
+    /// </summary>
+    public TextAsset LoadText(string path, string name)
+    {
+        return Resources.Load<TextAsset>(path);
+    }
+}

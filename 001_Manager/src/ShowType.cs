@@ -1,0 +1,6 @@
+public enum ShowType
+{
+    Left,
+    Right,
+    Middle,
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class StrategyMgr : ISingleton<StrategyMgr>
+{
+    public void SetStrategyData(StrategyMgr data)
+    {
+        ISingleton<StrategyMgr>.instance = data;
+    }
+}

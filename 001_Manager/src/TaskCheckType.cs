@@ -1,0 +1,7 @@
+public enum TaskCheckType
+{
+    MakeEquip,
+    UseProp,
+    RoleUpGrade,
+    UseSkill,
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class TrainMgr : ISingleton<TrainMgr>
+{
+    public void SetTrainData(TrainMgr data)
+    {
+        ISingleton<TrainMgr>.instance = data;
+    }
+}

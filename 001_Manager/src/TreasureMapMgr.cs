@@ -1,0 +1,9 @@
+using System;
+
+public class TreasureMapMgr : ISingleton<TreasureMapMgr>
+{
+    public void SetTreasureMapData(TreasureMapMgr data)
+    {
+        ISingleton<TreasureMapMgr>.instance = data;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+public class TreasureShopMgr : ISingleton<TreasureShopMgr>
+{
+    public void SetTreasureShopData(TreasureShopMgr data)
+    {
+        ISingleton<TreasureShopMgr>.instance = data;
+    }
+}

@@ -1,0 +1,9 @@
+public enum UiConnectingState
+{
+    None,
+    Ready,
+    ShowUI,
+    ToReconnect,
+    Over,
+    ToReconnectNoUI,
+}

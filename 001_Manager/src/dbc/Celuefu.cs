@@ -1,0 +1,8 @@
+namespace dbc
+{
+    /// <summary>A row of the Celuefu design table.</summary>
+    public class Celuefu
+    {
+        public uint ID;
+    }
+}

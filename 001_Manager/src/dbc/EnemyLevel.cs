@@ -1,0 +1,8 @@
+namespace dbc
+{
+    /// <summary>A row of the EnemyLevel design table.</summary>
+    public class EnemyLevel
+    {
+        public uint ID;
+    }
+}

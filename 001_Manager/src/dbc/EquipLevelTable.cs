@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace dbc
+{
+    /// <summary>The EquipLevel design table as ProtoTool.Load reads it.</summary>
+    public class EquipLevelTable
+    {
+        public List<EquipLevel> tlist;
+    }
+}

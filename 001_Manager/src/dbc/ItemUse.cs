@@ -1,0 +1,11 @@
+namespace dbc
+{
+    /// <summary>A row of the ItemUse design table.</summary>
+    public class ItemUse
+    {
+        public uint ID;
+        public string Des;
+        public uint Param;
+        public uint Type;
+    }
+}

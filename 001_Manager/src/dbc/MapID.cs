@@ -1,0 +1,8 @@
+namespace dbc
+{
+    /// <summary>A row of the MapID design table.</summary>
+    public class MapID
+    {
+        public uint ID;
+    }
+}

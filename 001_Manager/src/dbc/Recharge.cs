@@ -1,0 +1,8 @@
+namespace dbc
+{
+    /// <summary>A row of the Recharge design table.</summary>
+    public class Recharge
+    {
+        public uint ID;
+    }
+}

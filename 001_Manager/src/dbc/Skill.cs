@@ -1,0 +1,12 @@
+namespace dbc
+{
+    /// <summary>A row of the Skill design table.</summary>
+    public class Skill
+    {
+        public uint ID;
+        public string Bufflist;
+        public string Dec;
+        public string Name;
+        public string Value;
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace dbc
+{
+    /// <summary>The Task design table as ProtoTool.Load reads it.</summary>
+    public class TaskTable
+    {
+        public List<Task> tlist;
+    }
+}

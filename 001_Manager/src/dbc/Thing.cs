@@ -1,0 +1,8 @@
+namespace dbc
+{
+    /// <summary>A row of the Thing design table.</summary>
+    public class Thing
+    {
+        public uint ID;
+    }
+}

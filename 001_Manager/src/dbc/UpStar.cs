@@ -1,0 +1,8 @@
+namespace dbc
+{
+    /// <summary>A row of the UpStar design table.</summary>
+    public class UpStar
+    {
+        public int ID;
+    }
+}

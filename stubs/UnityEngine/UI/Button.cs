@@ -1,0 +1,31 @@
+// Stand-in for UnityEngine.UI.Button (engine API used by the game's scripts): raises onClick when clicked
+// (OnPointerClick) while active and interactable.
+using System;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    {
+        [Serializable]
+        public class ButtonClickedEvent : UnityEvent { }
+
+        [NonSerialized] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+        public ButtonClickedEvent onClick
+        {
+            get { return m_OnClick; }
+            set { m_OnClick = value; }
+        }
+
+        private void Press()
+        {
+            if (!IsActive() || !IsInteractable()) return;
+            m_OnClick.Invoke();
+        }
+
+        public virtual void OnPointerClick(PointerEventData eventData) { Press(); }
+        public virtual void OnSubmit(BaseEventData eventData) { Press(); }
+    }
+}
