@@ -3,7 +3,7 @@
 /// </summary>
 public enum AchievementType
 {
-    UnlockIllustraedRole = 8,
-    UnlockIllustraedEnemy = 9,
-    UnlockIllustraedEquip = 10,
+    UnlockIllustraedRole = 1,
+    UnlockIllustraedEnemy = 3,
+    UnlockIllustraedEquip = 4,
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.UIVertex (engine API used by the game's scripts): one vertex of a UI mesh.
-// (It lives in namespace UnityEngine, as in Unity.)
+// (Used by UnityEngine.UI mesh code; it lives in namespace UnityEngine, as in Unity.)
 using System;
 
 namespace UnityEngine

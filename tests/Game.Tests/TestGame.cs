@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game's data the way the game does (DicDataManager.LoadAllCsvData) on a save folder
+/// of the test's own.
+/// </summary>
+internal static class TestGame
+{
+    /// <summary>A new game on an empty save folder; returns the folder.</summary>
+    public static string NewGame()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("GAME_SAVE_DIR", dir);
+        Restart();
+        return dir;
+    }
+
+    /// <summary>Forgets every manager and loads again from the current save folder.</summary>
+    public static void Restart()
+    {
+        foreach (Type type in typeof(DicDataManager).Assembly.GetTypes())
+        {
+            Type baseType = type.BaseType;
+            if (baseType != null && baseType.IsGenericType && baseType.GetGenericTypeDefinition() == typeof(ISingleton<>))
+            {
+                baseType.GetField("instance").SetValue(null, null);
+            }
+        }
+        typeof(DicDataManager).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        PlayerLoop.RunToEnd(DicDataManager.GetInstance().LoadAllCsvData());
+    }
+}
