@@ -1,5 +1,3 @@
-using System;
-
 public class BarracksMgr : ISingleton<BarracksMgr>
 {
     public void SetBarracksData(BarracksMgr data)

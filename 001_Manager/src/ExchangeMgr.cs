@@ -1,5 +1,3 @@
-using System;
-
 public class ExchangeMgr : ISingleton<ExchangeMgr>
 {
     public void SetExchangeData(ExchangeMgr data)

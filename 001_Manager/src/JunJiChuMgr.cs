@@ -1,5 +1,3 @@
-using System;
-
 public class JunJiChuMgr : ISingleton<JunJiChuMgr>
 {
     public void SetJunJiChuData(JunJiChuMgr data)

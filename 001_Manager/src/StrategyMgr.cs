@@ -1,5 +1,3 @@
-using System;
-
 public class StrategyMgr : ISingleton<StrategyMgr>
 {
     public void SetStrategyData(StrategyMgr data)

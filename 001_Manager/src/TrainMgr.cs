@@ -1,5 +1,3 @@
-using System;
-
 public class TrainMgr : ISingleton<TrainMgr>
 {
     public void SetTrainData(TrainMgr data)

@@ -1,5 +1,3 @@
-using System;
-
 public class TreasureMapMgr : ISingleton<TreasureMapMgr>
 {
     public void SetTreasureMapData(TreasureMapMgr data)

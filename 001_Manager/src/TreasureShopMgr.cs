@@ -1,5 +1,3 @@
-using System;
-
 public class TreasureShopMgr : ISingleton<TreasureShopMgr>
 {
     public void SetTreasureShopData(TreasureShopMgr data)
