@@ -1,9 +1,10 @@
-using System;
-
+/// <summary>
+/// The client's debug switches; a release build has them all off.
+/// </summary>
 public static class ClientDebug
 {
     public static bool GetDebugCfg(ClientDebugType type)
     {
-        throw new NotImplementedException("area B");
+        return false;
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The short pop-up tips: a text, a hint-table text by id, a change of fight power, and the
@@ -6,9 +7,17 @@ using UnityEngine;
 /// </summary>
 public class CommonTip : ISingleton<CommonTip>
 {
+    /// <summary>
+    /// Shows the content in a tip object (Resources/UI/Tips/CommonTip) that goes away after time
+    /// seconds.
+    /// </summary>
     public void ShowTip(string content, TipType type = TipType.PopTip, float time = 1.5f)
     {
         Debug.Log("[Tip] " + content);
+        GameObject tip = ResourceManager.GetInstance().LoadUI("UI/Tips/CommonTip");
+        tip.name = "CommonTip";
+        tip.GetComponent<Text>().text = content;
+        Object.Destroy(tip, time);
     }
 
     /// <summary>

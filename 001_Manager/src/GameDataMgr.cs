@@ -121,13 +121,13 @@ public class GameDataMgr : ISingleton<GameDataMgr>
         ISingleton<GameDataConfig>.Instance().WritePlayerData(ISingleton<GameDataMgr>.instance);
     }
 
+    /// <summary>The purse is kept in the local save and has no server message to register.</summary>
     public void Init()
     {
-        throw new NotImplementedException("area C");
     }
 
+    /// <summary>Called on the login answer; the server keeps no purse, so there is nothing to ask.</summary>
     public void OnReqServerMoney()
     {
-        throw new NotImplementedException("area C");
     }
 }

@@ -1,14 +1,17 @@
-using System;
-
+/// <summary>
+/// Where the client is: signing in (GameLogin, the start) or playing (InGame).
+/// </summary>
 public static class GameStateData
 {
+    private static GameState state = GameState.GameLogin;
+
     public static GameState GetGameState()
     {
-        throw new NotImplementedException("area B");
+        return state;
     }
 
     public static void SetGameState(GameState state)
     {
-        throw new NotImplementedException("area B");
+        GameStateData.state = state;
     }
 }

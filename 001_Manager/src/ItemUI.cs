@@ -1,11 +1,34 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 
+/// <summary>
+/// An item slot: the icon and count of the item it shows (a bag item, or a table id alone) and a
+/// highlight. A slot that is a Toggle has the toggle's change bound to OnValueChanged in its view;
+/// a click on the slot hands the bag item to OnClickCallBack when one is set.
+/// </summary>
 public class ItemUI : MonoBehaviour
 {
+    public Image Icon;
+    public Text Count;
+    public GameObject Highlight;
+
+    void Awake()
+    {
+        UIEventListener.Get(gameObject).onClick = OnClickItem;
+    }
+
+    private void OnClickItem(GameObject go)
+    {
+        if (OnClickCallBack != null)
+        {
+            OnClickCallBack(mInfo);
+        }
+    }
+
     public ItemInfo GetInfo()
     {
-        throw new NotImplementedException("area G");
+        return mInfo;
     }
 
     public uint mID;
@@ -14,29 +37,43 @@ public class ItemUI : MonoBehaviour
 
     public Action<object> OnClickCallBack;
 
+    /// <summary>The slot's toggle changed; slots that are toggles override it.</summary>
     public virtual void OnValueChanged()
     {
-        throw new NotImplementedException("area D");
     }
 
+    /// <summary>Shows num when it is more than min, else hides the count.</summary>
     public void SetCount(int num, int min = 0)
     {
-        throw new NotImplementedException("area D");
+        Count.gameObject.SetActive(num > min);
+        Count.text = num.ToString();
     }
 
+    /// <summary>A bag item, with its count when more than one.</summary>
     public void SetData(ItemInfo info)
     {
-        throw new NotImplementedException("area D");
+        SetData(info.Id);
+        mInfo = info;
+        SetCount(info.num, 1);
     }
 
+    /// <summary>An item of the table by id, without count.</summary>
     public void SetData(uint id)
     {
-        throw new NotImplementedException("area D");
+        mID = id;
+        mInfo = null;
+        SetIcon(DicDataManager.GetInstance().dic_Item[id].Icon);
+        SetCount(0);
     }
 
+    /// <summary>An empty slot.</summary>
     public void SetDefaultValue()
     {
-        throw new NotImplementedException("area G");
+        mID = 0;
+        mInfo = null;
+        Icon.sprite = null;
+        SetCount(0);
+        ShowHighligth(false);
     }
 
     public void SetDefaultValue2()
@@ -46,7 +83,7 @@ public class ItemUI : MonoBehaviour
 
     public void SetIcon(string iconName)
     {
-        throw new NotImplementedException("area J");
+        Icon.sprite = ResourceManager.LoadSprite(iconName);
     }
 
     public void SetProfe(ProfeType type)
@@ -56,6 +93,6 @@ public class ItemUI : MonoBehaviour
 
     public void ShowHighligth(bool show)
     {
-        throw new NotImplementedException("area D");
+        Highlight.SetActive(show);
     }
 }

@@ -23,9 +23,10 @@ public class MapListUI : MonoBehaviour
         throw new NotImplementedException("area B");
     }
 
+    /// <summary>Hides the map with its window.</summary>
     public void DisShow()
     {
-        throw new NotImplementedException("area B");
+        gameObject.SetActive(false);
     }
 
     public void EnterOtherMap(MapBulidType type)
@@ -62,9 +63,10 @@ public class MapListUI : MonoBehaviour
         throw new NotImplementedException("area B");
     }
 
+    /// <summary>Shows the map with its window.</summary>
     public void Show()
     {
-        throw new NotImplementedException("area B");
+        gameObject.SetActive(true);
     }
 
     public void UpdateFeildEnemy()

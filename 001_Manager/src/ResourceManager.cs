@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads the game's assets from Resources: text assets (tables, map texts, the atlas map) and
-/// sprites by name.
+/// Loads the game's assets from Resources: text assets (tables, map texts, the atlas map),
+/// sprites by name and the views of windows and tips.
 /// </summary>
 public class ResourceManager
 {
@@ -15,6 +15,15 @@ public class ResourceManager
             instance = new ResourceManager();
         }
         return instance;
+    }
+
+    /// <summary>
+    /// A new copy of the view at path (a window, tips or item); a blank object when the game has
+    /// no such view.
+    /// </summary>
+    public GameObject LoadUI(string path)
+    {
+        return Object.Instantiate(Resources.Load<GameObject>(path));
     }
 
     public static Sprite LoadSprite(string name)

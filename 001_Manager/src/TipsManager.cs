@@ -70,6 +70,6 @@ public class TipsManager
 
     public void LoadShowInfoTips(string title, string content)
     {
-        throw new NotImplementedException("area D");
+        LoadTips("ItemShowInfoTips").GetComponent<ItemShowInfoTips>().SetData(title, content);
     }
 }

@@ -1,31 +1,32 @@
-using System;
 using UnityEngine;
 
+/// <summary>
+/// The base of the windows UIManager opens by WindowID: InitUIData fills a window once when it
+/// opens, Show and DisShow show and hide it, OnMsg takes the messages sent to it.
+/// </summary>
 public class UIWndBase : MonoBehaviour
 {
     public void Close()
     {
-        throw new NotImplementedException("area B");
+        UIManager.Instance.CloseWindow(wndID);
     }
 
     public virtual void DisShow()
     {
-        throw new NotImplementedException("area B");
+        gameObject.SetActive(false);
     }
 
     public virtual void InitUIData()
     {
-        throw new NotImplementedException("area B");
     }
 
     public virtual void OnMsg(WindowMsgID msgId, object param)
     {
-        throw new NotImplementedException("area B");
     }
 
     public virtual void Show()
     {
-        throw new NotImplementedException("area B");
+        gameObject.SetActive(true);
     }
 
     public WindowID wndID;

@@ -5,9 +5,14 @@ using ProtoCmd;
 
 public static class Util
 {
+    /// <summary>
+    /// Puts child under target at the target's origin, unscaled.
+    /// </summary>
     public static void AddChildToTarget(Transform target, Transform child)
     {
-        throw new NotImplementedException("area B");
+        child.SetParent(target, false);
+        child.localPosition = Vector3.zero;
+        child.localScale = Vector3.one;
     }
 
     public static GameObject AddCloneToTarget(GameObject prefab, GameObject target)
@@ -15,9 +20,10 @@ public static class Util
         throw new NotImplementedException("area D");
     }
 
+    /// <summary>A new object named after the manager, carrying it.</summary>
     public static T AddManager<T>() where T : Component
     {
-        throw new NotImplementedException("area C");
+        return new GameObject(typeof(T).Name).AddComponent<T>();
     }
 
     public static int Ceiling(int num, int div)
@@ -25,9 +31,10 @@ public static class Util
         throw new NotImplementedException("area G");
     }
 
+    /// <summary>Network messages are logged in debug builds.</summary>
     public static bool CheckCanLogContent(CmdNumber cmd)
     {
-        throw new NotImplementedException("area C");
+        return Debug.isDebugBuild;
     }
 
     public static void ClearChild(Transform parent)
@@ -228,7 +235,7 @@ public static class Util
 
     public static bool IsNetwork()
     {
-        throw new NotImplementedException("area C");
+        return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
     }
 
     public static bool IsWuJinZhiTa(int level)
@@ -248,7 +255,7 @@ public static class Util
 
     public static void LogNetContent(string content, bool isSend)
     {
-        throw new NotImplementedException("area C");
+        Debug.Log((isSend ? "[net send] " : "[net recv] ") + content);
     }
 
     public static void LogYang(string msg)
@@ -276,8 +283,12 @@ public static class Util
         throw new NotImplementedException("area D");
     }
 
+    /// <summary>
+    /// The object's component of type T, added when it has none.
+    /// </summary>
     public static T TryAddComponent<T>(GameObject go) where T : Component
     {
-        throw new NotImplementedException("area B");
+        T component = go.GetComponent<T>();
+        return component != null ? component : go.AddComponent<T>();
     }
 }

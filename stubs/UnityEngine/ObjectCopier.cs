@@ -78,9 +78,16 @@ namespace UnityEngine
             {
                 if (SerializedFields.IsEngineType(t))
                 {
-                    // Engine components: all their own state except bookkeeping ([NonSerialized]) and events.
+                    // Engine components: all their own state except bookkeeping ([NonSerialized]); of events, only
+                    // the persistent calls (re-pointed), not the runtime listeners.
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
+                        if (f.GetValue(src) is UnityEngine.Events.UnityEventBase from && f.GetValue(dst) is UnityEngine.Events.UnityEventBase to)
+                        {
+                            foreach (KeyValuePair<Object, string> call in from.m_PersistentCalls)
+                                to.m_PersistentCalls.Add(new KeyValuePair<Object, string>((Object)CopyValue(call.Key, map, 0), call.Value));
+                            continue;
+                        }
                         if (SerializedFields.IsNonSerialized(f) || f.IsInitOnly || typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(f.FieldType)) continue;
                         f.SetValue(dst, CopyValue(f.GetValue(src), map, 0));
                     }

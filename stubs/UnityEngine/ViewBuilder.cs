@@ -4,6 +4,8 @@
 //   - an object: a child built from that node (for a component field, its component of the field's type);
 //   - an array: a list or array field takes one element per entry (nodes for object fields, values otherwise);
 //   - a number N on a list/array of GameObjects or components: N blank child nodes;
+//   - a string "Type.Method" on an event (a Button's onClick, a Toggle's onValueChanged): a persistent call to
+//     that public method of the nearest component of that type at or above the control;
 //   - any other value: set on the field or property as is (numbers, strings, bools, enums, {"x":..} structs).
 // The optional key "GameObject" holds {"name": string, "active": bool, "children": [nodes]}: the object's
 // own name and active flag, and extra unbound children (first in child order).
@@ -22,6 +24,9 @@ namespace UnityEngine
     {
         private const int FillDepth = 3;
         private static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
+        // Event bindings of the view being built, resolved once its whole tree stands.
+        private static readonly List<(UnityEngine.Events.UnityEventBase ev, string call, GameObject go)> s_Calls =
+            new List<(UnityEngine.Events.UnityEventBase, string, GameObject)>();
 
         internal static GameObject Build(string json, string name, string path)
         {
@@ -32,7 +37,18 @@ namespace UnityEngine
                 Debug.LogError("View '" + path + "' is not valid JSON: " + e.Message);
                 return new GameObject(name, true);
             }
-            return BuildNode(root, name, null, path);
+            s_Calls.Clear();
+            GameObject built = BuildNode(root, name, null, path);
+            foreach ((UnityEngine.Events.UnityEventBase ev, string call, GameObject go) in s_Calls)
+            {
+                int dot = call.LastIndexOf('.');
+                Component target = null;
+                for (Transform t = go.transform; t != null && target == null; t = t.m_Parent)
+                    target = t.m_GameObject.GetComponent(call.Substring(0, dot));
+                if (target == null) Debug.LogWarning("View '" + path + "': no component for '" + call + "' above " + go.name);
+                else ev.m_PersistentCalls.Add(new KeyValuePair<Object, string>(target, call.Substring(dot + 1)));
+            }
+            return built;
         }
 
         private static GameObject BuildNode(JObject node, string name, Type wanted, string where)
@@ -135,6 +151,12 @@ namespace UnityEngine
                 }
                 Debug.LogWarning("View '" + where + "': field '" + name + "' needs a node object");
                 return null;
+            }
+            if (typeof(UnityEngine.Events.UnityEventBase).IsAssignableFrom(t) && value.Type == JTokenType.String)
+            {
+                var ev = (UnityEngine.Events.UnityEventBase)Activator.CreateInstance(t);
+                s_Calls.Add((ev, (string)value, go));
+                return ev;
             }
             Type elem = ElementType(t);
             if (elem != null)

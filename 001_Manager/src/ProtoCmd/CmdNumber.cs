@@ -12,5 +12,6 @@ namespace ProtoCmd
         RespondRechargeOrderCmd = 4,
         RequestExchangeActiveCodeCmd = 5,
         RespondExchangeActiveCodeCmd = 6,
+        RequestRechargeOrderCmd = 7,
     }
 }

@@ -9,5 +9,9 @@ namespace ProtoCmd
     {
         [ProtoMember(1)]
         public List<RewardInfo> RewardList { get; set; } = new List<RewardInfo>();
+
+        /// <summary>0 for a code the server knows; otherwise an error code and no rewards.</summary>
+        [ProtoMember(2)]
+        public int Code { get; set; }
     }
 }

@@ -7,5 +7,9 @@ namespace ProtoCmd
     {
         [ProtoMember(1)]
         public string OrderId { get; set; }
+
+        /// <summary>The order has been paid (the billing stand-in never says so).</summary>
+        [ProtoMember(2)]
+        public bool Paid { get; set; }
     }
 }

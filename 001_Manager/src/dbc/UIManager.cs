@@ -7,5 +7,6 @@ namespace dbc
         public string IconName;
         public int IconPosOrder;
         public int NeedShowInMainCityUI;
+        public string Path;
     }
 }

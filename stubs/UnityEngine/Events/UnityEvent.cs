@@ -1,7 +1,10 @@
-// Stand-in for UnityEngine.Events.UnityEventBase, UnityEvent, UnityEvent<T0> and UnityEvent<T0,T1>: lists of
-// runtime listeners, called in the order added (exceptions reach the caller of Invoke).
+// Stand-in for UnityEngine.Events.UnityEventBase, UnityEvent, UnityEvent<T0> and UnityEvent<T0,T1>: the
+// persistent calls a view sets up (a target object and the name of its public method), then the runtime
+// listeners in the order added (exceptions reach the caller of Invoke).
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 
 namespace UnityEngine.Events
 {
@@ -9,6 +12,7 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         internal readonly List<Delegate> m_Listeners = new List<Delegate>();
+        internal readonly List<KeyValuePair<Object, string>> m_PersistentCalls = new List<KeyValuePair<Object, string>>();
 
         protected void AddDelegate(Delegate d) { if (d != null) m_Listeners.Add(d); }
 
@@ -20,8 +24,27 @@ namespace UnityEngine.Events
 
         public void RemoveAllListeners() { m_Listeners.Clear(); }
 
-        /// <summary>Listeners added in the editor (always none here).</summary>
-        public int GetPersistentEventCount() { return 0; }
+        /// <summary>Calls set up in the view (the editor's listeners).</summary>
+        public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
+        public Object GetPersistentTarget(int index) { return m_PersistentCalls[index].Key; }
+        public string GetPersistentMethodName(int index) { return m_PersistentCalls[index].Value; }
+
+        /// <summary>Calls each persistent call's method, with args when it takes them, else without.</summary>
+        protected void InvokePersistent(params object[] args)
+        {
+            foreach (KeyValuePair<Object, string> call in m_PersistentCalls.ToArray())
+            {
+                if (Object.IsNull(call.Key)) continue;
+                foreach (MethodInfo m in call.Key.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+                {
+                    int n = m.GetParameters().Length;
+                    if (m.Name != call.Value || (n != 0 && n != args.Length)) continue;
+                    try { m.Invoke(call.Key, n == 0 ? null : args); }
+                    catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                    break;
+                }
+            }
+        }
 
         /// <summary>Number of listeners added with AddListener. Not Unity API.</summary>
         public int listenerCount { get { return m_Listeners.Count; } }
@@ -37,6 +60,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (Delegate d in Snapshot()) ((UnityAction)d)();
         }
     }
@@ -49,6 +73,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            InvokePersistent(arg0);
             foreach (Delegate d in Snapshot()) ((UnityAction<T0>)d)(arg0);
         }
     }
@@ -61,6 +86,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1)
         {
+            InvokePersistent(arg0, arg1);
             foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1);
         }
     }
