@@ -10,6 +10,7 @@
 //   screen                       print the objects on screen: names, (off) when inactive, texts, controls
 //   quit
 using System;
+using System.Threading;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -79,7 +80,12 @@ internal static class Program
                 field.onEndEdit.Invoke(field.text);
                 break;
             case "frames":
-                PlayerLoop.Run(int.Parse(words[1]));
+                // Frames are paced in real time, so the game server's answers arrive between them.
+                for (int i = int.Parse(words[1]); i > 0; i--)
+                {
+                    PlayerLoop.Frame();
+                    Thread.Sleep((int)(PlayerLoop.FrameStep * 1000));
+                }
                 break;
             case "screen":
                 foreach (GameObject root in PlayerLoop.RootGameObjects()) Print(root.transform, 0);
