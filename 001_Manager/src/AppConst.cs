@@ -5,11 +5,11 @@ using System;
 /// </summary>
 public static class AppConst
 {
-    public const int FeildBoss = 0;
+    public const int FeildBoss = 7;
 
-    public const int FubenBoss = 0;
+    public const int FubenBoss = 2;
 
-    public const int FubenBox = 0;
+    public const int FubenBox = 2;
 
     /// <summary>Separator inside one group of a table's list text (分号, ';').</summary>
     public const char GameFenHao = ';';

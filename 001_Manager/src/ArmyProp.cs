@@ -1,24 +1,31 @@
 /// <summary>
-/// One army: the item ids in its nine slots (EquipPosition: five hero positions, 4 the leader,
-/// then four equipment parts) and the attributes worked out from them by UpdateProp.
-/// Attribute ids as ItemInfo uses them: 2101 hp, 2102 attack, 2103 mp, 2104 speed.
+/// One army: the item ids in its nine slots (EquipPosition: heroes on the cross with the leader in
+/// slot 4, equipment in the corners), the stars of its slots and the attributes worked out from
+/// them by UpdateProp. Attributes go by the last two digits of their id (Util.GetAttrNameByID):
+/// 1 hp, 2 attack, 3 mp, 4 speed.
 /// </summary>
 public class ArmyProp
 {
     public const int PartCount = 9;
     public const int LeaderPart = (int)EquipPosition.Postion_Zhujiang_All;
 
+    private static readonly int[] EquipParts = { (int)EquipPosition.Position_Wuqi_ATK, (int)EquipPosition.Postion_fangju_HP, (int)EquipPosition.Postion_Fabao_Random, (int)EquipPosition.Postion_Zuoji_SP };
+
     public ArmyType type;
 
     public uint[] EquipIDs = new uint[PartCount];
+
+    /// <summary>The star of each slot; PostionItem shows them on the equipment slots.</summary>
+    public int[] PostionStars = new int[PartCount];
 
     /// <summary>Current hp and mp as a share of the army's full hp and mp.</summary>
     public float HpPercent = 1f;
 
     public float MpPercent = 1f;
 
-    private float baseHp, baseAtk, baseMp, baseSp;
-    private float addHp, addAtk, addMp, addSp;
+    // Indexed by the attribute's last two digits; 0 unused.
+    private float[] baseAttr = new float[5];
+    private float[] addAttr = new float[5];
 
     public ArmyProp()
     {
@@ -58,64 +65,87 @@ public class ArmyProp
     }
 
     /// <summary>
-    /// Base attributes are the heroes' developed attributes (ItemInfo.GetDevAttrValueByID);
-    /// added attributes come from the equipment parts and from the achievement bonus of this
-    /// army's position.
+    /// Base: the leader's four attributes at its level ("主将加四项属性", information 105).
+    /// Added, each slot as PostionItem shows it: the front's attack, the guard's hp and the mp
+    /// guard's mp less 50, at their own levels; each equipment part's first attribute times
+    /// (1 + its slot's UpStar base bonus) and, with a leader, its second attribute at the leader's
+    /// level times (1 + the UpStar aptitude bonus); the rank in use, AttrMin of its AttrID for every
+    /// army (ArmyUI's rank tip "全军…+AttrMin"); this army's achievement hp and mp.
     /// </summary>
     public void UpdateProp()
     {
-        baseHp = baseAtk = baseMp = baseSp = 0;
-        addHp = addAtk = addMp = addSp = 0;
-        for (int part = 0; part < PartCount; part++)
+        baseAttr = new float[5];
+        addAttr = new float[5];
+        ItemInfo leader = GetItemInfoByPart(LeaderPart);
+        if (leader != null)
         {
-            ItemInfo info = GetItemInfoByPart(part);
-            if (info == null)
+            for (uint id = 2101; id <= 2104; id++)
+            {
+                baseAttr[id % 100] = leader.GetAttrValueByZizhiID(id, leader.level);
+            }
+        }
+        AddHeroAttr(EquipPosition.Position_Qianfeng_ATK, 2102, 0);
+        AddHeroAttr(EquipPosition.Postion_Hujun_HP, 2101, 0);
+        AddHeroAttr(EquipPosition.Postion_Hufa_MP, 2103, 50);
+
+        ArmyDataMgr army = ArmyDataMgr.Instance();
+        foreach (int part in EquipParts)
+        {
+            ItemInfo equip = GetItemInfoByPart(part);
+            if (equip == null)
             {
                 continue;
             }
-            if (part <= LeaderPart)
+            uint baseId = equip.EquipAttrList[0].id;
+            addAttr[baseId % 100] += (int)(equip.GetDevAttrValueByID(baseId) * (1f + army.GetUpStarAddBaseAtrr(PostionStars[part])));
+            if (leader != null)
             {
-                baseHp += info.GetDevAttrValueByID(2101);
-                baseAtk += info.GetDevAttrValueByID(2102);
-                baseMp += info.GetDevAttrValueByID(2103);
-                baseSp += info.GetDevAttrValueByID(2104);
-            }
-            else
-            {
-                addHp += info.GetDevAttrValueByID(2101);
-                addAtk += info.GetDevAttrValueByID(2102);
-                addMp += info.GetDevAttrValueByID(2103);
-                addSp += info.GetDevAttrValueByID(2104);
+                uint ziZhiId = equip.EquipAttrList[1].id;
+                addAttr[ziZhiId % 100] += (int)(equip.GetAttrValueByZizhiID(ziZhiId, leader.level) * (1f + army.GetUpStarAddZiZhiAtrr(PostionStars[part])));
             }
         }
-        // The achievement bonus ids are the display ids, 1000 below the attribute ids.
-        addHp += ISingleton<AchievementMgr>.Instance().GetAchArmyAttrByPos(type, 1101);
-        addMp += ISingleton<AchievementMgr>.Instance().GetAchArmyAttrByPos(type, 1103);
+
+        dbc.Junxian junxian = ISingleton<JunXianMgr>.Instance().GetUseJunXianData();
+        if (junxian != null)
+        {
+            addAttr[junxian.AttrID % 100] += junxian.AttrMin;
+        }
+        addAttr[1] += ISingleton<AchievementMgr>.Instance().GetAchArmyAttrByPos(type, 1101);
+        addAttr[3] += ISingleton<AchievementMgr>.Instance().GetAchArmyAttrByPos(type, 1103);
     }
 
-    public float GetBaseHp() { return baseHp; }
+    private void AddHeroAttr(EquipPosition pos, uint id, int less)
+    {
+        ItemInfo hero = GetItemInfoByPart((int)pos);
+        if (hero != null)
+        {
+            addAttr[id % 100] += hero.GetAttrValueByZizhiID(id, hero.level) - less;
+        }
+    }
 
-    public float GetBaseAtk() { return baseAtk; }
+    public float GetBaseHp() { return baseAttr[1]; }
 
-    public float GetBaseMp() { return baseMp; }
+    public float GetBaseAtk() { return baseAttr[2]; }
 
-    public float GetBaseSp() { return baseSp; }
+    public float GetBaseMp() { return baseAttr[3]; }
 
-    public float GetAddHp() { return addHp; }
+    public float GetBaseSp() { return baseAttr[4]; }
 
-    public float GetAddAtk() { return addAtk; }
+    public float GetAddHp() { return addAttr[1]; }
 
-    public float GetAddMp() { return addMp; }
+    public float GetAddAtk() { return addAttr[2]; }
 
-    public float GetAddSp() { return addSp; }
+    public float GetAddMp() { return addAttr[3]; }
 
-    public float GetHP() { return baseHp + addHp; }
+    public float GetAddSp() { return addAttr[4]; }
 
-    public float GetAtk() { return baseAtk + addAtk; }
+    public float GetHP() { return GetBaseHp() + GetAddHp(); }
 
-    public float GetMp() { return baseMp + addMp; }
+    public float GetAtk() { return GetBaseAtk() + GetAddAtk(); }
 
-    public float GetSp() { return baseSp + addSp; }
+    public float GetMp() { return GetBaseMp() + GetAddMp(); }
+
+    public float GetSp() { return GetBaseSp() + GetAddSp(); }
 
     /// <summary>The sum of the army's four attributes; 0 without a leader.</summary>
     public int GetArmyFight()

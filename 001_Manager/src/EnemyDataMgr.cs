@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -20,8 +19,16 @@ public class EnemyDataMgr : ISingleton<EnemyDataMgr>
         ISingleton<EnemyDataMgr>.instance = data;
     }
 
+    /// <summary>The enemy of the coming battle, "position;level;enemy id" split as a stage writes it.</summary>
+    public string[] BattleEnemyList;
+
+    /// <summary>The level the coming battle's enemies fight at.</summary>
+    public int BattleLevel;
+
+    /// <summary>An expedition battle: the chosen enemy fights at the stage's level.</summary>
     public void SetEnemyListByExpedition(int level, string[] enemyList)
     {
-        throw new NotImplementedException("area J");
+        BattleEnemyList = enemyList;
+        BattleLevel = level;
     }
 }

@@ -210,6 +210,11 @@ public class GameDataConfig : ISingleton<GameDataConfig>
         Write("MallData", data);
     }
 
+    public void WriteMinesData(MinesMgr data)
+    {
+        Write("MinesData", data);
+    }
+
     public void WritePlayerMapData(PlayerMapMgr data)
     {
         Write("PlayerMapData", data);

@@ -10,6 +10,7 @@ using UnityEngine.UI;
 public class ItemUI : MonoBehaviour
 {
     public Image Icon;
+    public Image Profe;
     public Text Count;
     public GameObject Highlight;
 
@@ -76,9 +77,10 @@ public class ItemUI : MonoBehaviour
         ShowHighligth(false);
     }
 
+    /// <summary>Takes a reused slot back to its plain look (no highlight) before it is filled again.</summary>
     public void SetDefaultValue2()
     {
-        throw new NotImplementedException("area J");
+        ShowHighligth(false);
     }
 
     public void SetIcon(string iconName)
@@ -86,9 +88,10 @@ public class ItemUI : MonoBehaviour
         Icon.sprite = ResourceManager.LoadSprite(iconName);
     }
 
+    /// <summary>Shows the profession mark of a hero slot.</summary>
     public void SetProfe(ProfeType type)
     {
-        throw new NotImplementedException("area E");
+        Profe.sprite = ResourceManager.LoadSprite(Util.GetProfeIconNameByType(type));
     }
 
     public void ShowHighligth(bool show)

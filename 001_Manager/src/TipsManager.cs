@@ -30,14 +30,19 @@ public class TipsManager
         LoadTips("AchievementTips").GetComponent<AchievementTips>().SetData(id);
     }
 
+    /// <summary>
+    /// The buy tips for the item as sold by sell; showTips shows its count buttons.
+    /// </summary>
     public void LoadBuyTips(uint itemId, SellItem sell, bool showTips)
     {
-        throw new NotImplementedException("area D");
+        ItemBuyTips tips = LoadTips("ItemBuyTips").GetComponent<ItemBuyTips>();
+        tips.ShowItemTips(itemId);
+        tips.SetSellItem(sell, showTips);
     }
 
     public void LoadGetItemTips(List<DropItem> list)
     {
-        throw new NotImplementedException("area D");
+        LoadTips("GetItemTips").GetComponent<GetItemTips>().SetData(list);
     }
 
     /// <summary>
@@ -50,22 +55,44 @@ public class TipsManager
 
     public void LoadItemJunXianTips(uint id)
     {
-        throw new NotImplementedException("area E");
+        LoadTips("ItemJunXianTips").GetComponent<ItemJunXianTips>().SetData(id);
     }
 
+    /// <summary>The card and description of a hero, or of an enemy for type 5.</summary>
     public void LoadItemShowIlluStraTips(uint type, uint id)
     {
-        throw new NotImplementedException("area D");
+        LoadTips("ItemShowIllustraTips").GetComponent<ItemShowIllustraTips>().SetData(type, id);
     }
 
     public void LoadRoleDevTips(ItemInfo info)
     {
-        throw new NotImplementedException("area J");
+        LoadTips("ItemRoleDevTips").GetComponent<ItemRoleDevTips>().ShowItemTips(info);
     }
 
+    /// <summary>
+    /// Asks to sell the whole bag entry, showing its price (ItemPriceUI) for its count; OK pays the
+    /// sale price times the count in coins and removes the entry (its stones go back to the bag).
+    /// </summary>
     public void LoadSellTips(ItemInfo info)
     {
-        throw new NotImplementedException("area D");
+        GameObject tips = LoadTips("ItemSellTips");
+        dbc.Item item = DicDataManager.GetInstance().GetItemDataByID(info.Id);
+        tips.transform.Find("Content").GetComponent<UnityEngine.UI.Text>().text = "出售" + Util.SetTextColor(item.Name, Util.GetQualityColor(info.m_qaulity)) + "x" + info.num;
+        tips.GetComponentInChildren<ItemPriceUI>().SetPriceData(item, info.num);
+        tips.transform.Find("Cancel").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(delegate
+        {
+            UnityEngine.Object.Destroy(tips);
+        });
+        tips.transform.Find("OK").GetComponent<UnityEngine.UI.Button>().onClick.AddListener(delegate
+        {
+            UnityEngine.Object.Destroy(tips);
+            ISingleton<GameDataMgr>.Instance().AddMoneyByType(MoneyType.MoneyType_Coin, (int)item.SalePrice * info.num);
+            ISingleton<ItemDataMgr>.Instance().RemoveItem(info);
+            if (UIManager.Instance.CurShowWnd.wndID == WindowID.BagUI)
+            {
+                UIManager.Instance.SendMsg(WindowID.BagUI, WindowMsgID.UpdateItemUI, info);
+            }
+        });
     }
 
     public void LoadShowInfoTips(string title, string content)

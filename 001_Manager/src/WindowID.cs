@@ -6,6 +6,7 @@ public enum WindowID
     TaskBagUI = 1,
     TreasureMapUI = 2,
     ActivityUI = 3,
+    AchievementUI = 4,
     ActivityCode = 5,
     ArmyUI = 6,
     AssetCheckUI = 7,
@@ -37,6 +38,8 @@ public enum WindowID
     RechargeUI = 34,
     MapSkillUI = 35,
     WordMapUI = 36,
+    MinesUI = 37,
+    HeroTowerUI = 38,
     GuidanceUI = 132,
     VipUI = 163,
 }

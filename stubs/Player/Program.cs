@@ -3,9 +3,10 @@
 // the game-server stand-in (stubs/GameServer) on 127.0.0.1.
 //   call <Type>.<Method> [args]  click the control bound to that handler of an open window; where none is
 //                                open, call the method on the game's singleton ISingleton<Type>.Instance()
-//   click <object>               tap an object (pointer down, up, click)
+//   click <object>               tap an object (pointer down, up, click); "<object>#n" is the n-th of that name
 //   toggle <object>              tap a toggle
 //   input <object> <text>        type text into an input field and submit it
+//   touch <phase> x y [x y ...]  set the touches (Input.SetTouches), all in that phase; no fingers lifts them
 //   frames <n>                   run n frames
 //   screen                       print the objects on screen: names, (off) when inactive, texts, controls
 //   quit
@@ -79,6 +80,14 @@ internal static class Program
                 field.text = string.Join(" ", words, 2, words.Length - 2);
                 field.onEndEdit.Invoke(field.text);
                 break;
+            case "touch":
+                // touch <phase> x y [x y ...]: the fingers on the screen, all in that phase; "touch" alone lifts them.
+                Touch[] touches = new Touch[(words.Length - 2) / 2];
+                for (int i = 0; i < touches.Length; i++)
+                    touches[i] = new Touch { fingerId = i, phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), words[1], true),
+                        position = new Vector2(float.Parse(words[2 + 2 * i], CultureInfo.InvariantCulture), float.Parse(words[3 + 2 * i], CultureInfo.InvariantCulture)) };
+                Input.SetTouches(touches);
+                break;
             case "frames":
                 // Frames are paced in real time, so the game server's answers arrive between them.
                 for (int i = int.Parse(words[1]); i > 0; i--)
@@ -96,11 +105,15 @@ internal static class Program
         }
     }
 
+    /// <summary>The object of that name on screen; "name#n" is the n-th of several alike (a list's items).</summary>
     private static GameObject Find(string name)
     {
-        GameObject go = GameObject.Find(name);
-        if (go == null) throw new ArgumentException("no object named " + name + " on screen");
-        return go;
+        int hash = name.LastIndexOf('#');
+        int n = hash > 0 ? int.Parse(name.Substring(hash + 1)) : 1;
+        string plain = hash > 0 ? name.Substring(0, hash) : name;
+        foreach (GameObject go in PlayerLoop.AllGameObjects())
+            if (go.activeInHierarchy && go.name == plain && --n == 0) return go;
+        throw new ArgumentException("no object named " + name + " on screen");
     }
 
     private static void Call(string target, string[] words)
@@ -178,6 +191,7 @@ internal static class Program
             else if (c is InputField) line += " [input]";
             else if (c is Image && ((Image)c).sprite != null) line += " [" + ((Image)c).sprite.name + "]";
         }
+        if (t.localScale.x != 1f) line += " (scale " + t.localScale.x.ToString(CultureInfo.InvariantCulture) + ")";
         Console.WriteLine(line);
         for (int i = 0; i < t.childCount; i++) Print(t.GetChild(i), depth + 1);
     }

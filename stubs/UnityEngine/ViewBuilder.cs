@@ -6,6 +6,9 @@
 //   - a number N on a list/array of GameObjects or components: N blank child nodes;
 //   - a string "Type.Method" on an event (a Button's onClick, a Toggle's onValueChanged): a persistent call to
 //     that public method of the nearest component of that type at or above the control;
+//   - a string "Type" on a GameObject or component field: the nearest component of that type at or above the
+//     object (or its object), as a reference to another object of the prefab; a string with a '/' is instead a
+//     path of child names below the object, e.g. "Panel/Button" (a control kept inside a panel it shows with);
 //   - any other value: set on the field or property as is (numbers, strings, bools, enums, {"x":..} structs).
 // The optional key "GameObject" holds {"name": string, "active": bool, "children": [nodes]}: the object's
 // own name and active flag, and extra unbound children (first in child order).
@@ -27,6 +30,9 @@ namespace UnityEngine
         // Event bindings of the view being built, resolved once its whole tree stands.
         private static readonly List<(UnityEngine.Events.UnityEventBase ev, string call, GameObject go)> s_Calls =
             new List<(UnityEngine.Events.UnityEventBase, string, GameObject)>();
+        // References to other objects of the view being built, likewise resolved once the tree stands.
+        private static readonly List<(Action<object> set, Type type, string name, GameObject go)> s_Refs =
+            new List<(Action<object>, Type, string, GameObject)>();
 
         internal static GameObject Build(string json, string name, string path)
         {
@@ -38,7 +44,18 @@ namespace UnityEngine
                 return new GameObject(name, true);
             }
             s_Calls.Clear();
+            s_Refs.Clear();
             GameObject built = BuildNode(root, name, null, path);
+            foreach ((Action<object> set, Type type, string name, GameObject go) r in s_Refs)
+            {
+                Component target = null;
+                Transform below = r.name.IndexOf('/') >= 0 ? r.go.transform.Find(r.name) : null;
+                if (below != null) target = r.type == typeof(GameObject) ? below : below.m_GameObject.GetComponent(r.type);
+                for (Transform t = r.go.transform; t != null && target == null && below == null; t = t.m_Parent)
+                    target = t.m_GameObject.GetComponent(r.name);
+                if (target == null) Debug.LogWarning("View '" + path + "': no component '" + r.name + "' above " + r.go.name);
+                else r.set(r.type == typeof(GameObject) ? (object)target.gameObject : target);
+            }
             foreach ((UnityEngine.Events.UnityEventBase ev, string call, GameObject go) in s_Calls)
             {
                 int dot = call.LastIndexOf('.');
@@ -111,6 +128,11 @@ namespace UnityEngine
             for (Type t = c.GetType(); t != null && t != typeof(Object); t = t.BaseType)
             {
                 FieldInfo f = t.GetField(field.Name, all | BindingFlags.DeclaredOnly);
+                if (f != null && IsObjectRef(f.FieldType) && field.Value.Type == JTokenType.String)
+                {
+                    s_Refs.Add((v => f.SetValue(c, v), f.FieldType, (string)field.Value, go));
+                    return;
+                }
                 if (f != null)
                 {
                     f.SetValue(c, Convert(field.Value, f.FieldType, field.Name, go, where));

@@ -6,7 +6,8 @@ namespace CommonComponent
 {
     /// <summary>
     /// A scrolling list: one row per data item, copied from the ItemPrefab template under this
-    /// object and filled by SetItem. Rows are reused on Refresh; spare rows are hidden.
+    /// object (named after it with its index) and filled by SetItem. Rows are reused on Refresh;
+    /// spare rows are hidden.
     /// </summary>
     public abstract class UILoopScroll : MonoBehaviour
     {
@@ -28,6 +29,7 @@ namespace CommonComponent
                 if (i == mRows.Count)
                 {
                     mRows.Add(Instantiate(ItemPrefab, transform));
+                    mRows[i].name = ItemPrefab.name + "_" + i;
                 }
                 mRows[i].SetActive(true);
                 SetItem(mRows[i], mList[i]);

@@ -4,5 +4,6 @@ namespace dbc
     public class Inlay
     {
         public uint ID;
+        public string AttrValue;
     }
 }

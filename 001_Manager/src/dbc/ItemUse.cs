@@ -5,6 +5,7 @@ namespace dbc
     {
         public uint ID;
         public string Des;
+        public string Drop;
         public uint Param;
         public uint Type;
     }

@@ -4,5 +4,7 @@ namespace dbc
     public class MapID
     {
         public uint ID;
+        public string Name;
+        public int Body;
     }
 }

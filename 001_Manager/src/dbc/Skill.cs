@@ -5,7 +5,9 @@ namespace dbc
     {
         public uint ID;
         public string Bufflist;
+        public int Cost;
         public string Dec;
+        public string Exp;
         public string Name;
         public string Value;
     }

@@ -4,5 +4,7 @@ namespace dbc
     public class UpStar
     {
         public int ID;
+        public int BaseAttr;
+        public int ZiZhiAttr;
     }
 }
