@@ -78,8 +78,8 @@ public class MainCityUI : UIWndBase
                 ListUI.UseSelectAction();
                 break;
             case WindowMsgID.UseMoveNoTriggerEnemy:
-                // These casts unbox, so the sender must pass a boxed int (or an int-based enum); a
-                // uint throws here.
+                // These casts unbox, so the sender must pass a boxed int; a uint or enum value
+                // throws here.
                 ListUI.NoTriggerEnemy((int)param);
                 break;
             case WindowMsgID.UseBackToChengChi:

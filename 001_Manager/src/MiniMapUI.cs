@@ -62,7 +62,7 @@ public class MiniMapUI : MonoBehaviour
             Text1.text = explain.Name;
         }
 
-        // player_x is the row and player_y the column, so X shows player_y and Y player_x.
+        // Player coordinates are shown swapped: player_y is printed after X and player_x after Y.
         Text2.text = "X" + mapui.player_y + " Y" + mapui.player_x;
 
         // The area is registered before the GetFuBenDataByID lookups below read its data.

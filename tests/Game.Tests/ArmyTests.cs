@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -14,10 +13,7 @@ public class ArmyTests : IDisposable
 {
     public ArmyTests()
     {
-        TestGame.NewGame();
-        PlayerLoop.Reset();
-        PlayerLoop.ThrowExceptions = true;
-        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TestGame.NewPlayedGame();
     }
 
     public void Dispose()
@@ -28,11 +24,7 @@ public class ArmyTests : IDisposable
     /// <summary>Starts, logs in and taps the main city's icon of the window.</summary>
     private static UIWndBase OpenFromMainCity(WindowID id)
     {
-        ISingleton<GameDataMgr>.Instance().FinishGuid();
-        new GameObject("GameManager").AddComponent<GameManager>();
-        PlayerLoop.Run(91);
-        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
-        PlayerLoop.Frame();
+        TestGame.LogIn();
         return TapIcon((MainCityUI)UIManager.Instance.CurShowWnd, id);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -14,10 +13,7 @@ public class BagTests : IDisposable
 {
     public BagTests()
     {
-        TestGame.NewGame();
-        PlayerLoop.Reset();
-        PlayerLoop.ThrowExceptions = true;
-        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TestGame.NewPlayedGame();
     }
 
     public void Dispose()
@@ -38,11 +34,7 @@ public class BagTests : IDisposable
     /// <summary>Starts, logs in and taps the main city's bag icon.</summary>
     private static BagUI OpenBag()
     {
-        Purse.FinishGuid();
-        new GameObject("GameManager").AddComponent<GameManager>();
-        PlayerLoop.Run(91);
-        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
-        PlayerLoop.Frame();
+        TestGame.LogIn();
         return TapBagIcon();
     }
 

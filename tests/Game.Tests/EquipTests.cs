@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -13,10 +12,7 @@ public class EquipTests : IDisposable
 {
     public EquipTests()
     {
-        TestGame.NewGame();
-        PlayerLoop.Reset();
-        PlayerLoop.ThrowExceptions = true;
-        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TestGame.NewPlayedGame();
     }
 
     public void Dispose()
@@ -27,12 +23,7 @@ public class EquipTests : IDisposable
     /// <summary>Starts, logs in and taps the main city's equipment icon.</summary>
     private static EquipUI OpenEquip()
     {
-        ISingleton<GameDataMgr>.Instance().FinishGuid();
-        new GameObject("GameManager").AddComponent<GameManager>();
-        PlayerLoop.Run(91);
-        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
-        PlayerLoop.Frame();
-        MainCityUI city = (MainCityUI)UIManager.Instance.CurShowWnd;
+        MainCityUI city = TestGame.LogIn();
         ExecuteEvents.Tap(city.IconBtnList[DicDataManager.GetInstance().dic_UIManager[(int)WindowID.EquipUI].IconPosOrder].gameObject);
         return (EquipUI)UIManager.Instance.CurShowWnd;
     }

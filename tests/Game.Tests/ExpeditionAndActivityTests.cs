@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -15,10 +14,7 @@ public class ExpeditionAndActivityTests : IDisposable
 {
     public ExpeditionAndActivityTests()
     {
-        TestGame.NewGame();
-        PlayerLoop.Reset();
-        PlayerLoop.ThrowExceptions = true;
-        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TestGame.NewPlayedGame();
     }
 
     public void Dispose()
@@ -29,12 +25,7 @@ public class ExpeditionAndActivityTests : IDisposable
     /// <summary>Starts and logs in past the guide.</summary>
     private static MainCityUI Login()
     {
-        ISingleton<GameDataMgr>.Instance().FinishGuid();
-        new GameObject("GameManager").AddComponent<GameManager>();
-        PlayerLoop.Run(91);
-        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
-        PlayerLoop.Frame();
-        return (MainCityUI)UIManager.Instance.CurShowWnd;
+        return TestGame.LogIn();
     }
 
     /// <summary>Logs in and taps the main city icon of the window.</summary>

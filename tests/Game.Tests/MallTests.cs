@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -14,10 +13,7 @@ public class MallTests : IDisposable
 {
     public MallTests()
     {
-        TestGame.NewGame();
-        PlayerLoop.Reset();
-        PlayerLoop.ThrowExceptions = true;
-        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TestGame.NewPlayedGame();
     }
 
     public void Dispose()
@@ -29,12 +25,7 @@ public class MallTests : IDisposable
     private static MallUI OpenMall(int diamonds)
     {
         ISingleton<GameDataMgr>.Instance().Gold = diamonds;
-        ISingleton<GameDataMgr>.Instance().FinishGuid();
-        new GameObject("GameManager").AddComponent<GameManager>();
-        PlayerLoop.Run(91);
-        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
-        PlayerLoop.Frame();
-        MainCityUI city = (MainCityUI)UIManager.Instance.CurShowWnd;
+        MainCityUI city = TestGame.LogIn();
         ExecuteEvents.Tap(city.IconBtnList[DicDataManager.GetInstance().dic_UIManager[(int)WindowID.MallUI].IconPosOrder].gameObject);
         return (MallUI)UIManager.Instance.CurShowWnd;
     }

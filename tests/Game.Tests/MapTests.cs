@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -15,10 +14,7 @@ public class MapTests : IDisposable
 {
     public MapTests()
     {
-        TestGame.NewGame();
-        PlayerLoop.Reset();
-        PlayerLoop.ThrowExceptions = true;
-        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        TestGame.NewPlayedGame();
     }
 
     public void Dispose()
@@ -30,11 +26,8 @@ public class MapTests : IDisposable
     /// <summary>Starts where the save puts the player, logs in and waits for the map's cells.</summary>
     private static MapListUI Login()
     {
-        ISingleton<GameDataMgr>.Instance().FinishGuid();
-        new GameObject("GameManager").AddComponent<GameManager>();
-        PlayerLoop.Run(91);
-        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
-        PlayerLoop.Run(10);
+        TestGame.LogIn();
+        PlayerLoop.Run(9);
         return ((MainCityUI)UIManager.Instance.CurShowWnd).ListUI;
     }
 

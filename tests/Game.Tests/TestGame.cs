@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -34,5 +35,31 @@ internal static class TestGame
         }
         typeof(DicDataManager).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         PlayerLoop.RunToEnd(DicDataManager.GetInstance().LoadAllCsvData());
+    }
+
+    /// <summary>
+    /// A new game with a fresh frame loop and window manager; an error inside a frame fails the
+    /// test.
+    /// </summary>
+    public static void NewPlayedGame()
+    {
+        NewGame();
+        PlayerLoop.Reset();
+        PlayerLoop.ThrowExceptions = true;
+        typeof(UIManager).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    /// <summary>
+    /// As the player: the launcher object loads, the start button is pressed (guide already
+    /// seen) and the main city shows.
+    /// </summary>
+    public static MainCityUI LogIn()
+    {
+        ISingleton<GameDataMgr>.Instance().FinishGuid();
+        new GameObject("GameManager").AddComponent<GameManager>();
+        PlayerLoop.Run(91);
+        ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
+        PlayerLoop.Frame();
+        return (MainCityUI)UIManager.Instance.CurShowWnd;
     }
 }
