@@ -12,7 +12,6 @@ namespace JsonFx.Json
         private readonly string m_Input;
 
         public JsonReader(string input) { m_Input = input ?? ""; }
-        public JsonReader(TextReader input) { m_Input = input.ReadToEnd(); }
 
         /// <summary>Reads the input as a T; members missing from the input keep their initial values.</summary>
         public T Deserialize<T>() { return (T)Deserialize(typeof(T)); }
@@ -28,36 +27,6 @@ namespace JsonFx.Json
             catch (JsonException e)
             {
                 throw new JsonDeserializationException(e.Message, e);
-            }
-        }
-
-        /// <summary>Untyped: objects as Dictionary&lt;string, object&gt;, arrays as object[], numbers as int/long/double.</summary>
-        public object Deserialize()
-        {
-            try { return Plain(JToken.Parse(m_Input)); }
-            catch (JsonException e) { throw new JsonDeserializationException(e.Message, e); }
-        }
-
-        private static object Plain(JToken t)
-        {
-            switch (t.Type)
-            {
-                case JTokenType.Object:
-                    var d = new Dictionary<string, object>();
-                    foreach (JProperty p in ((JObject)t).Properties()) d[p.Name] = Plain(p.Value);
-                    return d;
-                case JTokenType.Array:
-                    var list = new List<object>();
-                    foreach (JToken e in (JArray)t) list.Add(Plain(e));
-                    return list.ToArray();
-                case JTokenType.Integer:
-                    long l = (long)t;
-                    return l >= int.MinValue && l <= int.MaxValue ? (object)(int)l : l;
-                case JTokenType.Null:
-                case JTokenType.Undefined:
-                    return null;
-                default:
-                    return ((JValue)t).Value;
             }
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application (engine API used by the game's scripts): folders, log events, quit.
+// Stand-in for UnityEngine.Application (engine API used by the game's scripts): folders, log events.
 using System;
 using System.IO;
 
@@ -17,8 +17,6 @@ namespace UnityEngine
             get { return AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar); }
         }
 
-        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-
         /// <summary>The save folder: $GAME_SAVE_DIR if set, else a folder under the user's local app data
         /// (or the temp folder). Created when asked for.</summary>
         public static string persistentDataPath
@@ -36,19 +34,6 @@ namespace UnityEngine
                 return dir;
             }
         }
-
-        public static string temporaryCachePath { get { return Path.GetTempPath(); } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static string version { get; set; } = "1.0";
-        public static string productName { get; set; } = "Game";
-        public static int targetFrameRate { get; set; } = 30;
-        public static bool runInBackground { get; set; }
-
-        /// <summary>True once the game has called Quit (the player program may stop then).</summary>
-        public static bool quitRequested { get; private set; }
-
-        public static void Quit() { quitRequested = true; }
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {

@@ -4,14 +4,11 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
-        public int width { get; set; }
-        public int height { get; set; }
     }
 
     public class Texture2D : Texture
     {
         public Texture2D() { }
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
     public sealed class Sprite : Object
@@ -21,12 +18,10 @@ namespace UnityEngine
 
     public sealed class AudioClip : Object
     {
-        public float length { get { return 0f; } }
     }
 
     public sealed class Font : Object
     {
         public Font() { }
-        public Font(string name) { this.name = name; }
     }
 }

@@ -17,24 +17,8 @@ namespace UnityEngine
             if (m_GameObject != null) m_GameObject.name = value; else base.SetName(value);
         }
 
-        public string tag
-        {
-            get { return m_GameObject.tag; }
-            set { m_GameObject.tag = value; }
-        }
-
-        public bool CompareTag(string tag) { return m_GameObject.tag == tag; }
-
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-        public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-        public void GetComponents<T>(List<T> results) { m_GameObject.GetComponents(results); }
-        public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
-        public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Coroutine and the yield instructions (YieldInstruction, WaitForSeconds,
-// WaitForEndOfFrame, WaitForFixedUpdate, CustomYieldInstruction, WaitUntil, WaitWhile).
+// WaitForEndOfFrame).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +21,6 @@ namespace UnityEngine
         internal double m_ResumeTime = double.NegativeInfinity;
         internal int m_EndOfFrameTarget = -1;
         internal Coroutine m_WaitFor;
-        internal CustomYieldInstruction m_WaitCustom;
 
         internal Coroutine() { }
     }
@@ -33,28 +32,4 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public virtual void Reset() { }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
 }

@@ -20,24 +20,6 @@ namespace UnityEngine
             return co;
         }
 
-        internal static void Stop(MonoBehaviour owner, Coroutine co)
-        {
-            if (co != null && co.m_Owner == owner) Finish(co);
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in s_Running.ToArray())
-                if (co.m_Owner == owner && co.m_Routine == routine) Finish(co);
-        }
-
-        internal static void StopByName(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in s_Running.ToArray())
-                if (co.m_Owner == owner && co.m_Routine != null && co.m_Routine.GetType().Name.Contains("<" + methodName + ">"))
-                    Finish(co);
-        }
-
         internal static void StopAll(MonoBehaviour owner)
         {
             foreach (Coroutine co in s_Running.ToArray())
@@ -68,7 +50,6 @@ namespace UnityEngine
                 return endOfFrame && Time.frameCount >= co.m_EndOfFrameTarget;
             if (endOfFrame) return false;
             if (co.m_WaitFor != null) return co.m_WaitFor.m_Done;
-            if (co.m_WaitCustom != null) return !co.m_WaitCustom.keepWaiting;
             return Time.frameCount >= co.m_ResumeFrame && Time.s_Time + TimeEpsilon >= co.m_ResumeTime;
         }
 
@@ -78,7 +59,6 @@ namespace UnityEngine
             co.m_ResumeTime = double.NegativeInfinity;
             co.m_EndOfFrameTarget = -1;
             co.m_WaitFor = null;
-            co.m_WaitCustom = null;
         }
 
         /// <summary>Runs the coroutine until it yields something to wait for, or ends.</summary>
@@ -101,12 +81,6 @@ namespace UnityEngine
                 if (!moved) { co.m_Stack.Pop(); continue; }
 
                 object y = top.Current;
-                if (y is CustomYieldInstruction custom)
-                {
-                    if (!custom.keepWaiting) continue;
-                    co.m_WaitCustom = custom;
-                    return;
-                }
                 if (y is IEnumerator nested) { co.m_Stack.Push(nested); continue; }
                 if (y is Coroutine other)
                 {
@@ -142,7 +116,6 @@ namespace UnityEngine
                 IEnumerator top = stack.Peek();
                 if (!top.MoveNext()) { stack.Pop(); continue; }
                 object y = top.Current;
-                if (y is CustomYieldInstruction) continue;
                 if (y is IEnumerator nested) { stack.Push(nested); continue; }
                 if (y is Coroutine co && !co.m_Done)
                 {

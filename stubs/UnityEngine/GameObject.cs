@@ -13,14 +13,7 @@ namespace UnityEngine
         // A prefab asset (built by Resources.Load): it is not in the scene, so it gets no messages.
         internal bool m_IsAsset;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, false) { }
-
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool isAsset)
         {
@@ -48,9 +41,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isStatic { get; set; }
-        public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
 
         public void SetActive(bool value)
         {
@@ -76,8 +66,8 @@ namespace UnityEngine
             foreach (object a in componentType.GetCustomAttributes(typeof(RequireComponent), true))
             {
                 var req = (RequireComponent)a;
-                foreach (Type r in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (r != null && GetComponent(r) == null && !r.IsAbstract) AddComponent(r);
+                Type r = req.m_Type0;
+                if (r != null && GetComponent(r) == null && !r.IsAbstract) AddComponent(r);
             }
             var c = (Component)Activator.CreateInstance(componentType, true);
             AttachComponent(c);
@@ -127,14 +117,6 @@ namespace UnityEngine
                 if (c is T t && !c.m_Destroyed) results.Add(t);
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (Component c in m_Components)
-                if (type.IsInstanceOfType(c) && !c.m_Destroyed) list.Add(c);
-            return list.ToArray();
-        }
-
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
         public T GetComponentInChildren<T>(bool includeInactive)
@@ -150,24 +132,6 @@ namespace UnityEngine
                 if (found != null) return found;
             }
             return default(T);
-        }
-
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            CollectInChildren(this, includeInactive, list);
-            return list.ToArray();
-        }
-
-        private static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> list)
-        {
-            if (!includeInactive && !go.m_ActiveSelf) return;
-            foreach (Component c in go.m_Components)
-                if (c is T t && !c.m_Destroyed) list.Add(t);
-            foreach (Transform child in go.m_Transform.m_Children)
-                CollectInChildren(child.m_GameObject, includeInactive, list);
         }
 
         public T GetComponentInParent<T>()

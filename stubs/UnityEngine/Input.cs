@@ -9,9 +9,6 @@ namespace UnityEngine
         private static Touch[] s_Touches = new Touch[0];
 
         public static int touchCount { get { return s_Touches.Length; } }
-        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
-        public static bool touchSupported { get { return true; } }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static Touch GetTouch(int index)
         {
@@ -24,27 +21,18 @@ namespace UnityEngine
         {
             s_Touches = touches == null ? new Touch[0] : (Touch[])touches.Clone();
         }
-
-        public static Vector3 mousePosition { get; set; }
     }
 
     public struct Touch
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
     public enum TouchPhase
     {
         Began = 0,
-        Moved = 1,
-        Stationary = 2,
-        Ended = 3,
-        Canceled = 4
+        Moved = 1
     }
 }

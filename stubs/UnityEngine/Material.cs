@@ -10,15 +10,7 @@ namespace UnityEngine
             name = shader != null ? shader.name : "";
         }
 
-        public Material(Material source)
-        {
-            shader = source != null ? source.shader : null;
-            name = source != null ? source.name : "";
-            if (source != null) color = source.color;
-        }
-
         public Shader shader { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     public sealed class Shader : Object

@@ -33,13 +33,6 @@ namespace UnityEngine
             PlayerLoop.ScheduleDestroy(obj, t);
         }
 
-        /// <summary>Destroys the object at once (Unity's editor-time call; handy for tests).</summary>
-        public static void DestroyImmediate(Object obj)
-        {
-            if (IsNull(obj)) return;
-            PlayerLoop.DestroyNow(obj);
-        }
-
         /// <summary>No scenes are loaded or unloaded here, so every object already survives.</summary>
         public static void DontDestroyOnLoad(Object target) { }
 
@@ -52,16 +45,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return (T)Instantiate((Object)original, parent);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Instantiate((Object)original, parent);
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            return Instantiate(original, null);
         }
 
         public static Object Instantiate(Object original, Transform parent)
@@ -87,18 +70,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var list = new System.Collections.Generic.List<T>();
-            foreach (GameObject go in PlayerLoop.AllGameObjects())
-            {
-                if (!go.activeInHierarchy) continue;
-                foreach (Component c in go.GetComponents(typeof(T)))
-                    list.Add((T)(Object)c);
-            }
-            return list.ToArray();
-        }
-
         /// <summary>Copies the engine-free part of this object (used by Instantiate).</summary>
         internal Object ShallowClone() { return (Object)MemberwiseClone(); }
 
@@ -115,8 +86,6 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object x, Object y) { return !(x == y); }
-
-        public static implicit operator bool(Object exists) { return !IsNull(exists); }
 
         public override bool Equals(object other)
         {

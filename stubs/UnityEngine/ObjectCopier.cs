@@ -48,8 +48,6 @@ namespace UnityEngine
         {
             var dst = new GameObject(src.name);
             dst.m_ActiveSelf = src.m_ActiveSelf;
-            dst.tag = src.tag;
-            dst.layer = src.layer;
             map[src] = dst;
             map[src.transform] = dst.transform;
             pairs.Add(new KeyValuePair<Component, Component>(src.transform, dst.transform));

@@ -1,6 +1,6 @@
 // Part of the engine stand-in (our own, not Unity's UnityEngine.LowLevel.PlayerLoop): the frame loop that
 // the player program and the tests drive. One Frame() advances the clock by a fixed step and runs Start,
-// FixedUpdate, Update, coroutines, LateUpdate, the UI mesh rebuild, end-of-frame coroutines and destroys.
+// FixedUpdate, Update, coroutines, the UI mesh rebuild, end-of-frame coroutines and destroys.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -41,7 +41,6 @@ namespace UnityEngine
                 SendToStarted(behaviours, "FixedUpdate");
                 SendToStarted(behaviours, "Update");
                 Coroutines.Advance(false);
-                SendToStarted(behaviours, "LateUpdate");
                 UnityEngine.UI.Graphic.RebuildDirtyGraphics();
 
                 s_InEndOfFrame = true;
@@ -118,8 +117,6 @@ namespace UnityEngine
             obj.m_DestroyPending = true;
             s_PendingDestroys.Add(new KeyValuePair<Object, double>(obj, Time.s_Time + Math.Max(0f, delay)));
         }
-
-        internal static void DestroyNow(Object obj) { Lifecycle.DestroyNow(obj); }
 
         internal static void RegisterGameObject(GameObject go) { s_GameObjects.Add(go); }
         internal static void UnregisterGameObject(GameObject go) { s_GameObjects.Remove(go); }

@@ -4,19 +4,10 @@ namespace UnityEngine
     public static class Random
     {
         private static System.Random s_Random = new System.Random();
-        private static int s_Seed;
 
         public static void InitState(int seed)
         {
-            s_Seed = seed;
             s_Random = new System.Random(seed);
-        }
-
-        /// <summary>The old API: setting it reseeds like InitState.</summary>
-        public static int seed
-        {
-            get { return s_Seed; }
-            set { InitState(value); }
         }
 
         /// <summary>An int in [min, max) (min when max &lt;= min).</summary>

@@ -32,11 +32,6 @@ namespace UnityEngine
             return Load(path, typeof(T)) as T;
         }
 
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(Object));
-        }
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (path == null) return null;
@@ -60,16 +55,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            T one = Load<T>(path);
-            return one != null ? new[] { one } : new T[0];
-        }
-
-        public static void UnloadAsset(Object assetToUnload) { }
-
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 
         private static Object Placeholder(string path, Type t)
         {
@@ -135,13 +120,5 @@ namespace UnityEngine
                 return prefab;
             }
         }
-    }
-
-    /// <summary>Stand-in for UnityEngine.AsyncOperation: already done.</summary>
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }

@@ -5,7 +5,5 @@ namespace UnityEngine
     {
         /// <summary>Number of visible (non-whitespace) characters laid out, one quad each.</summary>
         public int characterCount { get; internal set; }
-        public int lineCount { get; internal set; }
-        public int vertexCount { get { return characterCount * 4; } }
     }
 }

@@ -10,12 +10,7 @@ namespace UnityEngine
         private static float s_DeltaTime = PlayerLoop.FrameStep;
 
         public static float deltaTime { get { return s_DeltaTime * timeScale; } }
-        public static float unscaledDeltaTime { get { return s_DeltaTime; } }
-        public static float fixedDeltaTime { get; set; } = PlayerLoop.FrameStep;
-        public static float smoothDeltaTime { get { return deltaTime; } }
         public static float time { get { return (float)s_Time; } }
-        public static float unscaledTime { get { return (float)s_RealTime; } }
-        public static float timeSinceLevelLoad { get { return (float)s_Time; } }
         public static int frameCount { get { return s_FrameCount; } }
         public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
         /// <summary>Scales how far time advances per frame (realtimeSinceStartup is unscaled).</summary>

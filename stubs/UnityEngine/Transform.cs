@@ -23,16 +23,6 @@ namespace UnityEngine
             set { SetParent(value); }
         }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.m_Parent != null) t = t.m_Parent;
-                return t;
-            }
-        }
-
         public void SetParent(Transform parent) { SetParent(parent, true); }
 
         public void SetParent(Transform parent, bool worldPositionStays)
@@ -78,31 +68,6 @@ namespace UnityEngine
         // The old API name (newer Unity removed it in favour of Find).
         public Transform FindChild(string n) { return Find(n); }
 
-        public bool IsChildOf(Transform parent)
-        {
-            for (Transform t = this; t != null; t = t.m_Parent)
-                if (ReferenceEquals(t, parent)) return true;
-            return false;
-        }
-
-        public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-
-        public void SetSiblingIndex(int index)
-        {
-            if (m_Parent == null) return;
-            List<Transform> list = m_Parent.m_Children;
-            list.Remove(this);
-            list.Insert(Math.Max(0, Math.Min(index, list.Count)), this);
-        }
-
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_Children.ToArray()) c.SetParent(null);
-        }
-
         public Vector3 localPosition
         {
             get { return m_LocalPosition; }
@@ -122,12 +87,6 @@ namespace UnityEngine
             set { m_LocalScale = value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return m_LocalEulerAngles; }
-            set { m_LocalEulerAngles = value; }
-        }
-
         public Vector3 eulerAngles
         {
             get { return m_Parent == null ? m_LocalEulerAngles : m_Parent.eulerAngles + m_LocalEulerAngles; }
@@ -140,16 +99,10 @@ namespace UnityEngine
             m_LocalEulerAngles = Wrap(m_LocalEulerAngles + axis.normalized * angle);
         }
 
-        public void Rotate(Vector3 eulers) { m_LocalEulerAngles = Wrap(m_LocalEulerAngles + eulers); }
-        public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
-
         private static Vector3 Wrap(Vector3 v)
         {
             return new Vector3(Mathf.Repeat(v.x, 360f), Mathf.Repeat(v.y, 360f), Mathf.Repeat(v.z, 360f));
         }
-
-        public void Translate(Vector3 translation) { m_LocalPosition += translation; }
-        public void Translate(float x, float y, float z) { m_LocalPosition += new Vector3(x, y, z); }
 
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
     }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events.UnityEventBase, UnityEvent, UnityEvent<T0> and UnityEvent<T0,T1>: the
+// Stand-in for UnityEngine.Events.UnityEventBase, UnityEvent and UnityEvent<T0>: the
 // persistent calls a view sets up (a target object and the name of its public method), then the runtime
 // listeners in the order added (exceptions reach the caller of Invoke).
 using System;
@@ -22,8 +22,6 @@ namespace UnityEngine.Events
             if (i >= 0) m_Listeners.RemoveAt(i);
         }
 
-        public void RemoveAllListeners() { m_Listeners.Clear(); }
-
         /// <summary>Calls set up in the view (the editor's listeners).</summary>
         public int GetPersistentEventCount() { return m_PersistentCalls.Count; }
         public Object GetPersistentTarget(int index) { return m_PersistentCalls[index].Key; }
@@ -45,9 +43,6 @@ namespace UnityEngine.Events
                 }
             }
         }
-
-        /// <summary>Number of listeners added with AddListener. Not Unity API.</summary>
-        public int listenerCount { get { return m_Listeners.Count; } }
 
         protected Delegate[] Snapshot() { return m_Listeners.ToArray(); }
     }
@@ -75,19 +70,6 @@ namespace UnityEngine.Events
         {
             InvokePersistent(arg0);
             foreach (Delegate d in Snapshot()) ((UnityAction<T0>)d)(arg0);
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { RemoveDelegate(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            InvokePersistent(arg0, arg1);
-            foreach (Delegate d in Snapshot()) ((UnityAction<T0, T1>)d)(arg0, arg1);
         }
     }
 }

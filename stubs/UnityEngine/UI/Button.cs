@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Button : Selectable, IPointerClickHandler
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
@@ -26,6 +26,5 @@ namespace UnityEngine.UI
         }
 
         public virtual void OnPointerClick(PointerEventData eventData) { Press(); }
-        public virtual void OnSubmit(BaseEventData eventData) { Press(); }
     }
 }

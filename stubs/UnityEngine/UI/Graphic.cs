@@ -14,7 +14,6 @@ namespace UnityEngine.UI
 
         [SerializeField] private Material m_Material;
         [SerializeField] private Color m_Color = Color.white;
-        [SerializeField] private bool m_RaycastTarget = true;
         [NonSerialized] private VertexHelper m_Mesh;
         [NonSerialized] private bool m_VertsDirty;
 
@@ -50,14 +49,6 @@ namespace UnityEngine.UI
                 m_Material = value;
                 SetMaterialDirty();
             }
-        }
-
-        public virtual Material materialForRendering { get { return material; } }
-
-        public virtual bool raycastTarget
-        {
-            get { return m_RaycastTarget; }
-            set { m_RaycastTarget = value; }
         }
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }

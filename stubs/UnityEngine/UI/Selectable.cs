@@ -15,13 +15,6 @@ namespace UnityEngine.UI
             set { m_Interactable = value; }
         }
 
-        /// <summary>The graphic that shows the control's state (by default the Graphic on the same object).</summary>
-        public Graphic targetGraphic
-        {
-            get { return m_TargetGraphic != null ? m_TargetGraphic : GetComponent<Graphic>(); }
-            set { m_TargetGraphic = value; }
-        }
-
         public Image image
         {
             get { return m_TargetGraphic as Image ?? GetComponent<Image>(); }

@@ -14,12 +14,8 @@ namespace UnityEngine.UI
         [SerializeField] private int m_FontSize = 14;
         [SerializeField] private TextAnchor m_Alignment = TextAnchor.UpperLeft;
         [SerializeField] private HorizontalWrapMode m_HorizontalOverflow = HorizontalWrapMode.Wrap;
-        [SerializeField] private VerticalWrapMode m_VerticalOverflow = VerticalWrapMode.Truncate;
         [SerializeField] private bool m_RichText = true;
         [SerializeField] private float m_LineSpacing = 1f;
-        [SerializeField] private FontStyle m_FontStyle = FontStyle.Normal;
-        [SerializeField] private Font m_Font;
-        [SerializeField] private bool m_BestFit;
         [NonSerialized] private TextGenerator m_Generator;
 
         public virtual string text
@@ -45,12 +41,6 @@ namespace UnityEngine.UI
         public int fontSize { get { return m_FontSize; } set { m_FontSize = value; SetVerticesDirty(); } }
         public TextAnchor alignment { get { return m_Alignment; } set { m_Alignment = value; SetVerticesDirty(); } }
         public HorizontalWrapMode horizontalOverflow { get { return m_HorizontalOverflow; } set { m_HorizontalOverflow = value; SetVerticesDirty(); } }
-        public VerticalWrapMode verticalOverflow { get { return m_VerticalOverflow; } set { m_VerticalOverflow = value; SetVerticesDirty(); } }
-        public bool supportRichText { get { return m_RichText; } set { m_RichText = value; SetVerticesDirty(); } }
-        public float lineSpacing { get { return m_LineSpacing; } set { m_LineSpacing = value; SetVerticesDirty(); } }
-        public FontStyle fontStyle { get { return m_FontStyle; } set { m_FontStyle = value; SetVerticesDirty(); } }
-        public Font font { get { return m_Font; } set { m_Font = value; SetVerticesDirty(); } }
-        public bool resizeTextForBestFit { get { return m_BestFit; } set { m_BestFit = value; } }
 
         /// <summary>The layout of the current text (counts only).</summary>
         public TextGenerator cachedTextGenerator
@@ -64,7 +54,6 @@ namespace UnityEngine.UI
                     foreach (char ch in line)
                         if (!char.IsWhiteSpace(ch)) visible++;
                 m_Generator.characterCount = visible;
-                m_Generator.lineCount = m_Text.Length == 0 ? 0 : lines.Length;
                 return m_Generator;
             }
         }

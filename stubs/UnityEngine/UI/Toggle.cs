@@ -6,33 +6,21 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Toggle : Selectable, IPointerClickHandler
     {
         [Serializable]
         public class ToggleEvent : UnityEvent<bool> { }
-
-        /// <summary>The checkmark graphic (not drawn here).</summary>
-        public Graphic graphic;
 
         [NonSerialized] public ToggleEvent onValueChanged = new ToggleEvent();
 
         [SerializeField] private ToggleGroup m_Group;
         [SerializeField] private bool m_IsOn;
 
-        public ToggleGroup group
-        {
-            get { return m_Group; }
-            set { SetToggleGroup(value, true); }
-        }
-
         public bool isOn
         {
             get { return m_IsOn; }
             set { Set(value, true); }
         }
-
-        /// <summary>Sets the value without raising onValueChanged.</summary>
-        public void SetIsOnWithoutNotify(bool value) { Set(value, false); }
 
         protected override void OnEnable()
         {
@@ -77,6 +65,5 @@ namespace UnityEngine.UI
         }
 
         public virtual void OnPointerClick(PointerEventData eventData) { InternalToggle(); }
-        public virtual void OnSubmit(BaseEventData eventData) { InternalToggle(); }
     }
 }

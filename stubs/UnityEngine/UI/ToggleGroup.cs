@@ -35,18 +35,5 @@ namespace UnityEngine.UI
             foreach (Toggle t in m_Toggles) if (t.isOn) return true;
             return false;
         }
-
-        public IEnumerable<Toggle> ActiveToggles()
-        {
-            foreach (Toggle t in m_Toggles.ToArray()) if (t.isOn) yield return t;
-        }
-
-        public void SetAllTogglesOff()
-        {
-            bool old = m_AllowSwitchOff;
-            m_AllowSwitchOff = true;
-            foreach (Toggle t in m_Toggles.ToArray()) t.isOn = false;
-            m_AllowSwitchOff = old;
-        }
     }
 }

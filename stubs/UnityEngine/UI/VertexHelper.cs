@@ -21,8 +21,6 @@ namespace UnityEngine.UI
         public int currentVertCount { get { return m_Vertices.Count; } }
         public int currentIndexCount { get { return m_Indices.Count; } }
 
-        public void PopulateUIVertex(ref UIVertex vertex, int i) { vertex = m_Vertices[i]; }
-
         public void SetUIVertex(UIVertex vertex, int i) { m_Vertices[i] = vertex; }
 
         public void AddVert(Vector3 position, Color32 color, Vector2 uv0)
@@ -34,29 +32,11 @@ namespace UnityEngine.UI
             m_Vertices.Add(v);
         }
 
-        public void AddVert(UIVertex v) { m_Vertices.Add(v); }
-
         public void AddTriangle(int idx0, int idx1, int idx2)
         {
             m_Indices.Add(idx0);
             m_Indices.Add(idx1);
             m_Indices.Add(idx2);
-        }
-
-        /// <summary>Adds four vertices and the two triangles (0,1,2) and (2,3,0) of the quad.</summary>
-        public void AddUIVertexQuad(UIVertex[] verts)
-        {
-            int start = currentVertCount;
-            for (int i = 0; i < 4; i++) AddVert(verts[i]);
-            AddTriangle(start, start + 1, start + 2);
-            AddTriangle(start + 2, start + 3, start);
-        }
-
-        public void AddUIVertexStream(List<UIVertex> verts, List<int> indices)
-        {
-            int start = currentVertCount;
-            m_Vertices.AddRange(verts);
-            foreach (int i in indices) m_Indices.Add(start + i);
         }
 
         /// <summary>Adds a plain triangle list: every vertex as given, indices in order.</summary>
