@@ -97,16 +97,6 @@ public class BagTests : IDisposable
         return num;
     }
 
-    private static List<string> TipTexts()
-    {
-        var texts = new List<string>();
-        foreach (GameObject go in PlayerLoop.AllGameObjects())
-        {
-            if (go.name == "CommonTip") texts.Add(go.GetComponent<Text>().text);
-        }
-        return texts;
-    }
-
     private static string Text(Component parent, string path)
     {
         return parent.transform.Find(path).GetComponent<Text>().text;
@@ -189,7 +179,7 @@ public class BagTests : IDisposable
         Assert.Equal(new[] { 1, 5 }, new[] { Drops().Count, Count(piece) });
         Tap(bag.mBagBase.ItemPanel.transform, "4_1010");
         ExecuteEvents.Tap(Shown<ItemPropDevTips>(bag).UseButton);
-        Assert.Contains("成功使用昆仑镜", TipTexts());
+        Assert.Contains("成功使用昆仑镜", TestGame.TipTexts());
         foreach (uint id in new uint[] { 1003, 1004, 1006, 1007, 1010 }) Assert.Equal(0, Count(id));
 
         Assert.Equal(new List<string> { "1_1001" }, Slots(bag).GetRange(0, 1));
@@ -205,7 +195,7 @@ public class BagTests : IDisposable
         BagUI bag = OpenBag();
 
         ExecuteEvents.Tap(Shown<ItemPropDevTips>(bag).UseButton);
-        Assert.Equal(new List<string> { "钥匙不足" }, TipTexts());
+        Assert.Equal(new List<string> { "钥匙不足" }, TestGame.TipTexts());
         Assert.Equal(1, Count(1008));
 
         Give(1009, 1);
@@ -361,7 +351,7 @@ public class BagTests : IDisposable
         ItemRoleDevTips role = Shown<ItemRoleDevTips>(bag);
         role.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 0, pos_y = 4 });
         ExecuteEvents.Tap(role.OpButton.gameObject);
-        Assert.Contains("选择武将与武器不匹配", TipTexts());
+        Assert.Contains("选择武将与武器不匹配", TestGame.TipTexts());
         Assert.Equal(PackageType.PackageType_Common, role.itemInfo.package_type);
 
         // The main hero is the only leader: it may not leave for another slot (the window closes
@@ -377,7 +367,7 @@ public class BagTests : IDisposable
         ExecuteEvents.Tap(own.OpButton.gameObject);
         own.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 0, pos_y = 4 });
         ExecuteEvents.Tap(own.OpButton.gameObject);
-        Assert.Equal(new[] { "不能移除最后一个主将", "该装备已装上" }, TipTexts().GetRange(TipTexts().Count - 2, 2));
+        Assert.Equal(new[] { "不能移除最后一个主将", "该装备已装上" }, TestGame.TipTexts().GetRange(TestGame.TipTexts().Count - 2, 2));
         Assert.Same(leader, Items.GetItemByPostion(PackageType.PackageType_Equip, 0, 4));
 
         // Another weapon in the taken slot sends the sword back to the bag.

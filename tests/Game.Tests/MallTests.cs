@@ -58,16 +58,6 @@ public class MallTests : IDisposable
         return names;
     }
 
-    private static List<string> TipTexts()
-    {
-        var texts = new List<string>();
-        foreach (GameObject go in PlayerLoop.AllGameObjects())
-        {
-            if (go.name == "CommonTip") texts.Add(go.GetComponent<Text>().text);
-        }
-        return texts;
-    }
-
     private static int Bag(uint id)
     {
         return ISingleton<ItemDataMgr>.Instance().GetItemNumByType(id);
@@ -117,7 +107,7 @@ public class MallTests : IDisposable
         Tap(buy.BuyPanel.transform, "AOneButton");
         int before = Bag(2211);
         Tap(buy, "BuyButton");
-        Assert.Equal(new List<string> { "元宝不足" }, TipTexts());
+        Assert.Equal(new List<string> { "元宝不足" }, TestGame.TipTexts());
         Assert.Equal(150, ISingleton<GameDataMgr>.Instance().Gold);
         Assert.Equal(before, Bag(2211));
 
@@ -128,7 +118,7 @@ public class MallTests : IDisposable
         Tap(buy.BuyPanel.transform, "AOneButton");
         Tap(buy.BuyPanel.transform, "AOneButton");
         Tap(buy, "BuyButton");
-        Assert.Contains("银币不足", TipTexts());
+        Assert.Contains("银币不足", TestGame.TipTexts());
         PlayerLoop.Frame();
 
         before = Bag(1001);
@@ -194,7 +184,7 @@ public class MallTests : IDisposable
         ISingleton<GameDataMgr>.Instance().Gold = 19;
         ISingleton<MallMgr>.Instance().DeleteMallItemByID(first.id);
         Tap(market, "ResetButton");
-        Assert.Contains("元宝不足", TipTexts());
+        Assert.Contains("元宝不足", TestGame.TipTexts());
         Assert.Equal(stock.Count - 1, ISingleton<MallMgr>.Instance().MallList.Count);
         TestGame.Restart();
         Assert.Equal(stock.Count - 1, ISingleton<MallMgr>.Instance().MallList.Count);

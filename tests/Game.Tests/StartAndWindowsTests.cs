@@ -49,16 +49,6 @@ public class StartAndWindowsTests : IDisposable
         return default(T);
     }
 
-    private static List<string> TipTexts()
-    {
-        var texts = new List<string>();
-        foreach (GameObject go in PlayerLoop.AllGameObjects())
-        {
-            if (go.name == "CommonTip") texts.Add(go.GetComponent<Text>().text);
-        }
-        return texts;
-    }
-
     [Fact]
     public void LauncherShowsTheLoadingWindowWhoseBarFollowsTheTablesThenTheStartButton()
     {
@@ -167,9 +157,9 @@ public class StartAndWindowsTests : IDisposable
         tip.ShowCoinNotEnough();
         tip.ShowGoldNotEnough(WindowID.MallUI);
         string got = string.Format(DicDataManager.GetInstance().dic_LanguageID[102].Text, "银币x5");
-        Assert.Equal(new[] { "出征", got, "战力 +20", "银币不足", "元宝不足" }, TipTexts());
+        Assert.Equal(new[] { "出征", got, "战力 +20", "银币不足", "元宝不足" }, TestGame.TipTexts());
         PlayerLoop.Run(46);
-        Assert.Empty(TipTexts());
+        Assert.Empty(TestGame.TipTexts());
 
         string content = DicDataManager.GetInstance().dic_Information[104].TEXT;
         TipsManager.GetInstance().LoadShowInfoTips("信息收集", content);

@@ -64,16 +64,6 @@ public class TavernTests : IDisposable
         return ids;
     }
 
-    private static List<string> TipTexts()
-    {
-        var texts = new List<string>();
-        foreach (GameObject go in PlayerLoop.AllGameObjects())
-        {
-            if (go.name == "CommonTip") texts.Add(go.GetComponent<Text>().text);
-        }
-        return texts;
-    }
-
     private static int Count(uint id)
     {
         int num = 0;
@@ -169,7 +159,7 @@ public class TavernTests : IDisposable
         Tap("GoldOne");
         Tap("GoldTen");
 
-        Assert.Equal(new[] { "银币不足", "银币不足", "元宝不足", "元宝不足" }, TipTexts());
+        Assert.Equal(new[] { "银币不足", "银币不足", "元宝不足", "元宝不足" }, TestGame.TipTexts());
         Assert.Null(GameObject.Find("GetItemTips"));
         Assert.Equal(items, ISingleton<ItemDataMgr>.Instance().Itemlist.Count);
         Assert.Equal(0, Bar.GetTimes(BarType.Gold));
@@ -218,7 +208,7 @@ public class TavernTests : IDisposable
         Assert.False(one.TimesText.gameObject.activeSelf);
         Assert.True(one.OneMoneyUI.gameObject.activeSelf);
         Tap("CoinOne");
-        Assert.Equal(new[] { "银币不足" }, TipTexts());
+        Assert.Equal(new[] { "银币不足" }, TestGame.TipTexts());
 
         Bar.GetBarDataByType(BarType.Coin).LastUpdateTimesTime -= 24 * 3600;
         bar.Close();
@@ -241,7 +231,7 @@ public class TavernTests : IDisposable
 
         int stamp = Bar.GetPoolLastUpdate(BarType.Gold);
         Tap("UpdatePool");
-        Assert.Equal(new[] { "元宝不足" }, TipTexts());
+        Assert.Equal(new[] { "元宝不足" }, TestGame.TipTexts());
         Purse.AddMoneyByType(MoneyType.MoneyType_Diamond, 100, null, false);
         Bar.GetBarDataByType(BarType.Gold).LastPoolUpdateTime = stamp - 10;
         Tap("UpdatePool");
@@ -275,7 +265,7 @@ public class TavernTests : IDisposable
         PlayerLoop.Run(20);
         Assert.Matches(@"^(12:00:00|11:59:\d\d)后免费$", coin.DurTime.text);
         Tap("CoinChallenge");
-        Assert.Equal(new[] { "今日挑战次数已用完" }, TipTexts());
+        Assert.Equal(new[] { "今日挑战次数已用完" }, TestGame.TipTexts());
 
         // The pool: ten different monsters of the ground's rarity.
         Tap("CoinCatPool");
@@ -297,7 +287,7 @@ public class TavernTests : IDisposable
         coin = Open<CopycatUI>(WindowID.CopycatUI).BarItemCoin;
         Assert.Equal("今日剩余次数 1/1", coin.TimesText.text);
         Tap("CoinChallenge");
-        Assert.Matches(@"^(12:00:00|11:59:\d\d)后免费$", TipTexts()[1]);
+        Assert.Matches(@"^(12:00:00|11:59:\d\d)后免费$", TestGame.TipTexts()[1]);
         Assert.Null(GameObject.Find("GetItemTips"));
 
         TestGame.Restart();

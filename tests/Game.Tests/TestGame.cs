@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -61,5 +63,16 @@ internal static class TestGame
         ExecuteEvents.Tap(((AssetCheckUI)UIManager.Instance.CurShowWnd).StarButton.gameObject);
         PlayerLoop.Frame();
         return (MainCityUI)UIManager.Instance.CurShowWnd;
+    }
+
+    /// <summary>The texts of the tips CommonTip is showing.</summary>
+    public static List<string> TipTexts()
+    {
+        var texts = new List<string>();
+        foreach (GameObject go in PlayerLoop.AllGameObjects())
+        {
+            if (go.name == "CommonTip") texts.Add(go.GetComponent<Text>().text);
+        }
+        return texts;
     }
 }
