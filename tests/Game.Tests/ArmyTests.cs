@@ -9,18 +9,8 @@ using Xunit;
 /// Area E: the army window and its detail, the military ranks and the achievements, opened from
 /// the main city's icons; then the rules the army attributes, ranks and achievements follow.
 /// </summary>
-public class ArmyTests : IDisposable
+public class ArmyTests : PlayedGameTest
 {
-    public ArmyTests()
-    {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
-    }
-
     /// <summary>Starts, logs in and taps the main city's icon of the window.</summary>
     private static UIWndBase OpenFromMainCity(WindowID id)
     {

@@ -9,18 +9,8 @@ using Xunit;
 /// Area D: the bag (opened from the main city's bag icon), its tabs and the tips panel of each
 /// item type: using, selling, splitting and combining, heroes, equipping, inlaying, enemy tips.
 /// </summary>
-public class BagTests : IDisposable
+public class BagTests : PlayedGameTest
 {
-    public BagTests()
-    {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
-    }
-
     private static ItemDataMgr Items
     {
         get { return ISingleton<ItemDataMgr>.Instance(); }

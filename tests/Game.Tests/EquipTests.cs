@@ -8,18 +8,8 @@ using Xunit;
 /// <summary>
 /// Area G: equipment fusion and making in the equipment window, opened from the main city's icon.
 /// </summary>
-public class EquipTests : IDisposable
+public class EquipTests : PlayedGameTest
 {
-    public EquipTests()
-    {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
-    }
-
     /// <summary>Starts, logs in and taps the main city's equipment icon.</summary>
     private static EquipUI OpenEquip()
     {

@@ -10,18 +10,8 @@ using Xunit;
 /// Area J: expedition, honor, activities and the codex, opened from the main city and clicked as
 /// the player does.
 /// </summary>
-public class ExpeditionAndActivityTests : IDisposable
+public class ExpeditionAndActivityTests : PlayedGameTest
 {
-    public ExpeditionAndActivityTests()
-    {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
-    }
-
     /// <summary>Starts and logs in past the guide.</summary>
     private static MainCityUI Login()
     {

@@ -9,18 +9,8 @@ using Xunit;
 /// Area H: the prop shop (MallUI) and the market (MallMarketUI), opened from the main city's mall
 /// icon and bought from through the buy tips.
 /// </summary>
-public class MallTests : IDisposable
+public class MallTests : PlayedGameTest
 {
-    public MallTests()
-    {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
-    }
-
     /// <summary>Saves the given diamonds, starts, logs in and taps the main city's mall icon.</summary>
     private static MallUI OpenMall(int diamonds)
     {

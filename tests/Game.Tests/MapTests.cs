@@ -10,16 +10,11 @@ using Xunit;
 /// station, fortress, hero tower, mines, NPC dialog), played by tapping cells as the player does.
 /// Cells are named "id_column_row".
 /// </summary>
-public class MapTests : IDisposable
+public class MapTests : PlayedGameTest
 {
-    public MapTests()
+    public override void Dispose()
     {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
+        base.Dispose();
         Input.SetTouches();
     }
 

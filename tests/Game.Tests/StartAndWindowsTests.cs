@@ -9,19 +9,9 @@ using Xunit;
 /// Area B: the launcher, login, main city, guide, tips and the window system, run as the player
 /// runs them (launcher object, frames, taps).
 /// </summary>
-public class StartAndWindowsTests : IDisposable
+public class StartAndWindowsTests : PlayedGameTest
 {
     private const int LoadFrames = 90;
-
-    public StartAndWindowsTests()
-    {
-        TestGame.NewPlayedGame();
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
-    }
 
     private static GameManager StartLauncher()
     {

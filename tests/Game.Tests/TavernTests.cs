@@ -10,17 +10,11 @@ using Xunit;
 /// city's icons and clicked as the player does. Draws are random: the tests check what holds for
 /// every draw, or seed UnityEngine.Random.
 /// </summary>
-public class TavernTests : IDisposable
+public class TavernTests : PlayedGameTest
 {
     public TavernTests()
     {
-        TestGame.NewPlayedGame();
         UnityEngine.Random.InitState(7);
-    }
-
-    public void Dispose()
-    {
-        PlayerLoop.ThrowExceptions = false;
     }
 
     private static BarMgr Bar

@@ -76,3 +76,19 @@ internal static class TestGame
         return texts;
     }
 }
+
+/// <summary>
+/// A test class whose every test starts on a new played game (TestGame.NewPlayedGame).
+/// </summary>
+public abstract class PlayedGameTest : IDisposable
+{
+    protected PlayedGameTest()
+    {
+        TestGame.NewPlayedGame();
+    }
+
+    public virtual void Dispose()
+    {
+        PlayerLoop.ThrowExceptions = false;
+    }
+}
