@@ -117,12 +117,81 @@ public class ArmyTests : PlayedGameTest
         Assert.True(leader.ZhenXingDec.gameObject.activeSelf);
     }
 
+    /// <summary>Taps the army slot and returns the picker it opens.</summary>
+    private static SelectEquipUI Pick(PostionItem slot)
+    {
+        ExecuteEvents.Tap(slot.gameObject);
+        return (SelectEquipUI)UIManager.Instance.CurShowWnd;
+    }
+
+    /// <summary>Taps the picker's cell of that item and then its tips' op button.</summary>
+    private static void Choose(SelectEquipUI picker, uint id)
+    {
+        foreach (Transform cell in picker.ItemPanel.transform)
+        {
+            if (cell.gameObject.activeSelf && cell.GetComponent<ItemUI>().mInfo.Id == id) ExecuteEvents.Tap(cell.gameObject);
+        }
+        ExecuteEvents.Tap((picker.EquipTips.gameObject.activeSelf ? picker.EquipTips : picker.RoleTips).OpButton.gameObject);
+    }
+
+    private static List<uint> Listed(SelectEquipUI picker)
+    {
+        var ids = new List<uint>();
+        foreach (Transform cell in picker.ItemPanel.transform)
+        {
+            if (cell.gameObject.activeSelf) ids.Add(cell.GetComponent<ItemUI>().mInfo.Id);
+        }
+        return ids;
+    }
+
+    [Fact]
+    public void SlotPickerListsWhatFitsAndPutsTheChosenOneInButRefusesMismatchesAndTheLastLeader()
+    {
+        ArmyUI army = (ArmyUI)OpenFromMainCity(WindowID.ArmyUI);
+        ItemDataMgr bag = ISingleton<ItemDataMgr>.Instance();
+        foreach (uint id in new uint[] { 3001, 3011, 42104 }) bag.GMGetItem(id, 1, false);
+        ExecuteEvents.Tap(army.ArmyList[0].gameObject);
+        PostionItem[] slots = army.DetailUI.PostionItemList;
+
+        SelectEquipUI picker = Pick(slots[0]);
+        Assert.Equal(WindowID.SelectEquipUI, picker.wndID);
+        Assert.Equal(new List<uint> { 3001 }, Listed(picker));
+        Choose(picker, 3001);
+        Assert.Equal(WindowID.ArmyUI, UIManager.Instance.CurShowWnd.wndID);
+        Assert.Equal(3001u, bag.GetItemByPostion(PackageType.PackageType_Equip, 0, 0).Id);
+        Assert.True(slots[0].item.gameObject.activeSelf);
+        Assert.NotEqual("全军战力 734", army.TotalFight.text);
+        Assert.Contains("战力 +", TestGame.TipTexts()[TestGame.TipTexts().Count - 1]);
+
+        // 诸葛亮 (profession 4) does not suit the sword; 刘备 is already the leader, and as the
+        // only one he may not move to the front (the picker closes first).
+        picker = Pick(slots[4]);
+        Assert.Equal(new List<uint> { 42101, 42104 }, Listed(picker));
+        Choose(picker, 42104);
+        Choose(picker, 42101);
+        ExecuteEvents.Tap(picker.transform.Find("CloseButton").gameObject);
+        Choose(Pick(slots[1]), 42101);
+        List<string> tips = TestGame.TipTexts();
+        Assert.Equal(new[] { "选择武将与武器不匹配", "该装备已装上", "不能移除最后一个主将" }, tips.GetRange(tips.Count - 3, 3));
+        Assert.Equal(42101u, bag.GetItemByPostion(PackageType.PackageType_Equip, 0, 4).Id);
+        Assert.Equal(PackageType.PackageType_Common, bag.GetItemListByID(42104)[0].package_type);
+
+        // 诸葛亮 becomes the strategist from the leader card; another weapon sends the sword back.
+        ExecuteEvents.Tap(army.leader.gameObject);
+        Choose((SelectEquipUI)UIManager.Instance.CurShowWnd, 42104);
+        Assert.Equal("诸葛亮", army.leader.LeaderName.text);
+        Assert.False(army.DetailUI.gameObject.activeSelf);
+        bag.GMGetItem(3003, 1, false);
+        ExecuteEvents.Tap(army.ArmyList[0].gameObject);
+        Choose(Pick(slots[0]), 3003);
+        Assert.Equal(3003u, bag.GetItemByPostion(PackageType.PackageType_Equip, 0, 0).Id);
+        Assert.Equal(PackageType.PackageType_Common, bag.GetItemListByID(3001)[0].package_type);
+    }
+
     [Fact]
     public void RanksShowByGradeAndAnUnlockedOneIsUsedForEveryArmy()
     {
-        UIWndBase official = OpenFromMainCity(WindowID.OfficialUI);
-        Tap(official, "DetailButton");
-        OfficialDetail ranks = official.GetComponent<OfficialDetail>();
+        OfficialDetail ranks = ((OfficialUI)OpenFromMainCity(WindowID.OfficialUI)).Detail;
         Assert.Equal("元首", ranks.LevelList[0].LevelText.text);
         Assert.False(ranks.LevelList[0].ItemList[0].gameObject.activeSelf);
         JunxianItem first = ranks.LevelList[9].ItemList[0];
@@ -147,7 +216,6 @@ public class ArmyTests : PlayedGameTest
         ExecuteEvents.Tap(tips.UseJunXian.gameObject);
         PlayerLoop.Frame();
         Assert.Null(GameObject.Find("ItemJunXianTips"));
-        Tap(official, "DetailButton");
         Assert.Equal("guanfulan03", first.StateType.sprite.name);
         Assert.Equal(754, ArmyDataMgr.Instance().GetArmyTotalFight());
 

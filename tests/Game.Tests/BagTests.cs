@@ -321,57 +321,6 @@ public class BagTests : PlayedGameTest
     }
 
     [Fact]
-    public void TheOpButtonEquipsIntoTheChosenSlotButRefusesMismatchesAndTheLastLeader()
-    {
-        Give(3001, 1);
-        Give(42104, 1);
-        BagUI bag = OpenBag();
-        Select(bag, "EquipTab");
-        ItemEquipDevTips weapon = Shown<ItemEquipDevTips>(bag);
-        ItemInfo sword = weapon.itemInfo;
-        weapon.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 0, pos_y = 0 });
-        ExecuteEvents.Tap(weapon.OpButton.gameObject);
-        Assert.Same(sword, Items.GetItemByPostion(PackageType.PackageType_Equip, 0, 0));
-        Assert.Equal(WindowID.MainCityUI, UIManager.Instance.CurShowWnd.wndID);
-        PlayerLoop.Frame();
-
-        // 诸葛亮 (profession 4) does not suit the sword (profession 1) of army 0.
-        bag = TapBagIcon();
-        Select(bag, "RoleTab");
-        ItemRoleDevTips role = Shown<ItemRoleDevTips>(bag);
-        role.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 0, pos_y = 4 });
-        ExecuteEvents.Tap(role.OpButton.gameObject);
-        Assert.Contains("选择武将与武器不匹配", TestGame.TipTexts());
-        Assert.Equal(PackageType.PackageType_Common, role.itemInfo.package_type);
-
-        // The main hero is the only leader: it may not leave for another slot (the window closes
-        // first), nor be put where it is.
-        ItemInfo leader = Items.GetItemByPostion(PackageType.PackageType_Equip, 0, 4);
-        TipsManager.GetInstance().LoadRoleDevTips(leader);
-        ItemRoleDevTips own = null;
-        foreach (GameObject root in PlayerLoop.RootGameObjects())
-        {
-            if (root.name == "ItemRoleDevTips") own = root.GetComponent<ItemRoleDevTips>();
-        }
-        own.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 1, pos_y = 3 });
-        ExecuteEvents.Tap(own.OpButton.gameObject);
-        own.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 0, pos_y = 4 });
-        ExecuteEvents.Tap(own.OpButton.gameObject);
-        Assert.Equal(new[] { "不能移除最后一个主将", "该装备已装上" }, TestGame.TipTexts().GetRange(TestGame.TipTexts().Count - 2, 2));
-        Assert.Same(leader, Items.GetItemByPostion(PackageType.PackageType_Equip, 0, 4));
-
-        // Another weapon in the taken slot sends the sword back to the bag.
-        Give(3003, 1);
-        bag = TapBagIcon();
-        Select(bag, "EquipTab", "3_3003");
-        weapon = Shown<ItemEquipDevTips>(bag);
-        weapon.SetOpButton(new SelectEquip { pType = PackageType.PackageType_Equip, pos_x = 0, pos_y = 0 });
-        ExecuteEvents.Tap(weapon.OpButton.gameObject);
-        Assert.Equal(3003u, Items.GetItemByPostion(PackageType.PackageType_Equip, 0, 0).Id);
-        Assert.Equal(PackageType.PackageType_Common, sword.package_type);
-    }
-
-    [Fact]
     public void EquipmentTipsShowTheRolledValuePlusItsStonesTheTypeThePriceAndOneSlotPerQuality()
     {
         Give(3003, 1);
