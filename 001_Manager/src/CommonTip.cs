@@ -39,13 +39,15 @@ public class CommonTip : ISingleton<CommonTip>
         }
     }
 
+    /// <summary>Hint row 60 ("银币不足").</summary>
     public void ShowCoinNotEnough()
     {
-        ShowTip("银币不足");
+        ShowTipsById(60);
     }
 
+    /// <summary>Hint row 61 ("钻石不足").</summary>
     public void ShowGoldNotEnough(WindowID fromWindow)
     {
-        ShowTip("元宝不足");
+        ShowTipsById(61);
     }
 }

@@ -46,11 +46,13 @@ public class TipsManager
     }
 
     /// <summary>
-    /// The got-a-hero panel is not among the game's scripts: it opens as a placeholder.
+    /// The got-a-hero panel is not among the game's scripts: it opens as a placeholder, which a tap
+    /// takes away.
     /// </summary>
     public void LoadGetRoleTips(uint id)
     {
-        LoadTips("GetRoleTips");
+        GameObject tips = LoadTips("GetRoleTips");
+        UIEventListener.Get(tips).onClick = delegate { UnityEngine.Object.Destroy(tips); };
     }
 
     public void LoadItemJunXianTips(uint id)

@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The window manager: opens and closes the windows by WindowID and hands messages to the open
 /// ones. A window's view is the UI table row's Path; one the game does not contain opens as a
-/// blank placeholder.
+/// blank placeholder, which a tap closes.
 /// </summary>
 public class UIManager
 {
@@ -55,7 +55,13 @@ public class UIManager
         {
             GameObject go = ResourceManager.GetInstance().LoadUI(DicDataManager.GetInstance().dic_UIManager[(int)id].Path);
             go.name = id.ToString();
-            wnd = Util.TryAddComponent<UIWndBase>(go);
+            wnd = go.GetComponent<UIWndBase>();
+            if (wnd == null)
+            {
+                // A blank placeholder closes when tapped.
+                wnd = go.AddComponent<UIWndBase>();
+                UIEventListener.Get(go).onClick = delegate { CloseWindow(id); };
+            }
             wnd.wndID = id;
             openWindows[id] = wnd;
             wnd.InitUIData();

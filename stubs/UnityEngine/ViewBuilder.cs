@@ -2,7 +2,8 @@
 // "Views"). A node is an object whose keys are component type names (simple names, looked up in the loaded
 // assemblies), each mapping field names to bindings:
 //   - an object: a child built from that node (for a component field, its component of the field's type);
-//   - an array: a list or array field takes one element per entry (nodes for object fields, values otherwise);
+//   - an array: a list or array field takes one element per entry (nodes or references, below, for object
+//     fields, values otherwise);
 //   - a number N on a list/array of GameObjects or components: N blank child nodes;
 //   - a string "Type.Method" on an event (a Button's onClick, a Toggle's onValueChanged): a persistent call to
 //     that public method of the nearest component of that type at or above the control;
@@ -184,10 +185,17 @@ namespace UnityEngine
             if (elem != null)
             {
                 var items = new List<object>();
+                var refs = new List<(int index, string path)>();
                 if (value is JArray arr)
                 {
                     int i = 0;
-                    foreach (JToken v in arr) items.Add(Convert(v, elem, name + "_" + i++, go, where));
+                    foreach (JToken v in arr)
+                    {
+                        bool isRef = IsObjectRef(elem) && v.Type == JTokenType.String;
+                        if (isRef) refs.Add((items.Count, (string)v));
+                        items.Add(isRef ? null : Convert(v, elem, name + "_" + i, go, where));
+                        i++;
+                    }
                 }
                 else if (value.Type == JTokenType.Integer && IsObjectRef(elem))
                 {
@@ -199,10 +207,12 @@ namespace UnityEngine
                 {
                     Array a = Array.CreateInstance(elem, items.Count);
                     for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
+                    foreach ((int index, string path) r in refs) s_Refs.Add((o => a.SetValue(o, r.index), elem, r.path, go));
                     return a;
                 }
                 var list = (IList)Activator.CreateInstance(t);
                 foreach (object o in items) list.Add(o);
+                foreach ((int index, string path) r in refs) s_Refs.Add((o => list[r.index] = o, elem, r.path, go));
                 return list;
             }
             return value.ToObject(t);

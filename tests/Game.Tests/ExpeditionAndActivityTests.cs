@@ -290,17 +290,17 @@ public class ExpeditionAndActivityTests : PlayedGameTest
         Assert.Equal("icon_weizhi", Child(ui.ScollView.ITypeScroll, "item").GetComponent<ItemUI>().Icon.sprite.name);
 
         // A hero known from its piece alone shows the piece.
-        ExecuteEvents.Tap(Child(ui, "ShowTag2"));
+        ExecuteEvents.Tap(Child(ui, "ShowTags/ShowTag2"));
         Assert.Contains("42103", Cells(ui));
         Assert.Equal("icon_62103", Child(ui.ScollView.ITypeScroll, "42103").GetComponent<ItemUI>().Icon.sprite.name);
         Assert.Equal("总计 1/" + CountOf(ItemType.Role, 2), ui.TotalCount.text);
 
         ExecuteEvents.Tap(Child(ui, "EquipTag"));
-        Assert.True(Child(ui, "ShowTag1").GetComponent<Toggle>().isOn && Child(ui, "ShowTag4").activeSelf);
-        Assert.Equal(new[] { "武器", "总计 1/" + CountOf(ItemType.Equip, 1) }, new[] { TextOf(ui, "ShowTag1/ToggleName"), ui.TotalCount.text });
+        Assert.True(Child(ui, "ShowTags/ShowTag1").GetComponent<Toggle>().isOn && Child(ui, "ShowTags/ShowTag4").activeSelf);
+        Assert.Equal(new[] { "武器", "总计 1/" + CountOf(ItemType.Equip, 1) }, new[] { TextOf(ui, "ShowTags/ShowTag1/ToggleName"), ui.TotalCount.text });
         Assert.False(Child(ui, "RoleTag").GetComponent<Toggle>().isOn);
         ExecuteEvents.Tap(Child(ui, "EnemyTag"));
-        Assert.False(Child(ui, "ShowTag3").activeSelf);
+        Assert.False(Child(ui, "ShowTags/ShowTag3").activeSelf);
         Assert.Equal("总计 0/" + CountOf(ItemType.Enemy, 1), ui.TotalCount.text);
 
         ExecuteEvents.Tap(Child(ui, "RoleTag"));

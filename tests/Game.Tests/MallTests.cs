@@ -97,7 +97,7 @@ public class MallTests : PlayedGameTest
         Tap(buy.BuyPanel.transform, "AOneButton");
         int before = Bag(2211);
         Tap(buy, "BuyButton");
-        Assert.Equal(new List<string> { "元宝不足" }, TestGame.TipTexts());
+        Assert.Equal(new List<string> { "钻石不足" }, TestGame.TipTexts());
         Assert.Equal(150, ISingleton<GameDataMgr>.Instance().Gold);
         Assert.Equal(before, Bag(2211));
 
@@ -174,7 +174,7 @@ public class MallTests : PlayedGameTest
         ISingleton<GameDataMgr>.Instance().Gold = 19;
         ISingleton<MallMgr>.Instance().DeleteMallItemByID(first.id);
         Tap(market, "ResetButton");
-        Assert.Contains("元宝不足", TestGame.TipTexts());
+        Assert.Contains("钻石不足", TestGame.TipTexts());
         Assert.Equal(stock.Count - 1, ISingleton<MallMgr>.Instance().MallList.Count);
         TestGame.Restart();
         Assert.Equal(stock.Count - 1, ISingleton<MallMgr>.Instance().MallList.Count);

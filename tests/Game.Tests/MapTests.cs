@@ -303,7 +303,7 @@ public class MapTests : PlayedGameTest
         Assert.True(skills.SkillList[4].UseSkillButton.interactable);
 
         Tap(skills.SkillLeader, "AddStrategy");
-        Assert.Contains("元宝不足", Tips());
+        Assert.Contains("钻石不足", Tips());
         ISingleton<GameDataMgr>.Instance().Gold = 25;
         Tap(skills.SkillLeader, "AddStrategy");
         Assert.Equal(5, ISingleton<GameDataMgr>.Instance().Gold);
@@ -359,7 +359,7 @@ public class MapTests : PlayedGameTest
         Assert.Equal("剩余宝箱 2/2", fortress.BoxNum.text);
         FuBen(115).GetBoxNum = 2;
         Tap(fortress, "ResetButton");
-        Assert.Equal(new[] { "元宝不足" }, Tips());
+        Assert.Equal(new[] { "钻石不足" }, Tips());
         ISingleton<GameDataMgr>.Instance().Gold = 50;
         Tap(fortress, "ResetButton");
         Assert.Equal(0, ISingleton<GameDataMgr>.Instance().Gold);

@@ -147,7 +147,7 @@ public class StartAndWindowsTests : PlayedGameTest
         tip.ShowCoinNotEnough();
         tip.ShowGoldNotEnough(WindowID.MallUI);
         string got = string.Format(DicDataManager.GetInstance().dic_LanguageID[102].Text, "银币x5");
-        Assert.Equal(new[] { "出征", got, "战力 +20", "银币不足", "元宝不足" }, TestGame.TipTexts());
+        Assert.Equal(new[] { "出征", got, "战力 +20", "银币不足", "钻石不足" }, TestGame.TipTexts());
         PlayerLoop.Run(46);
         Assert.Empty(TestGame.TipTexts());
 

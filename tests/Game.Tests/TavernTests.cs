@@ -153,7 +153,7 @@ public class TavernTests : PlayedGameTest
         Tap("GoldOne");
         Tap("GoldTen");
 
-        Assert.Equal(new[] { "银币不足", "银币不足", "元宝不足", "元宝不足" }, TestGame.TipTexts());
+        Assert.Equal(new[] { "银币不足", "银币不足", "钻石不足", "钻石不足" }, TestGame.TipTexts());
         Assert.Null(GameObject.Find("GetItemTips"));
         Assert.Equal(items, ISingleton<ItemDataMgr>.Instance().Itemlist.Count);
         Assert.Equal(0, Bar.GetTimes(BarType.Gold));
@@ -225,7 +225,7 @@ public class TavernTests : PlayedGameTest
 
         int stamp = Bar.GetPoolLastUpdate(BarType.Gold);
         Tap("UpdatePool");
-        Assert.Equal(new[] { "元宝不足" }, TestGame.TipTexts());
+        Assert.Equal(new[] { "钻石不足" }, TestGame.TipTexts());
         Purse.AddMoneyByType(MoneyType.MoneyType_Diamond, 100, null, false);
         Bar.GetBarDataByType(BarType.Gold).LastPoolUpdateTime = stamp - 10;
         Tap("UpdatePool");
