@@ -188,13 +188,11 @@ namespace UnityEngine
                 var refs = new List<(int index, string path)>();
                 if (value is JArray arr)
                 {
-                    int i = 0;
                     foreach (JToken v in arr)
                     {
                         bool isRef = IsObjectRef(elem) && v.Type == JTokenType.String;
                         if (isRef) refs.Add((items.Count, (string)v));
-                        items.Add(isRef ? null : Convert(v, elem, name + "_" + i, go, where));
-                        i++;
+                        items.Add(isRef ? null : Convert(v, elem, name + "_" + items.Count, go, where));
                     }
                 }
                 else if (value.Type == JTokenType.Integer && IsObjectRef(elem))

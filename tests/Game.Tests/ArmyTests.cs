@@ -127,21 +127,23 @@ public class ArmyTests : PlayedGameTest
     /// <summary>Taps the picker's cell of that item and then its tips' op button.</summary>
     private static void Choose(SelectEquipUI picker, uint id)
     {
-        foreach (Transform cell in picker.ItemPanel.transform)
-        {
-            if (cell.gameObject.activeSelf && cell.GetComponent<ItemUI>().mInfo.Id == id) ExecuteEvents.Tap(cell.gameObject);
-        }
+        ExecuteEvents.Tap(Cells(picker).Find(cell => cell.mInfo.Id == id).gameObject);
         ExecuteEvents.Tap((picker.EquipTips.gameObject.activeSelf ? picker.EquipTips : picker.RoleTips).OpButton.gameObject);
     }
 
     private static List<uint> Listed(SelectEquipUI picker)
     {
-        var ids = new List<uint>();
+        return Cells(picker).ConvertAll(cell => cell.mInfo.Id);
+    }
+
+    private static List<ItemUI> Cells(SelectEquipUI picker)
+    {
+        var cells = new List<ItemUI>();
         foreach (Transform cell in picker.ItemPanel.transform)
         {
-            if (cell.gameObject.activeSelf) ids.Add(cell.GetComponent<ItemUI>().mInfo.Id);
+            if (cell.gameObject.activeSelf) cells.Add(cell.GetComponent<ItemUI>());
         }
-        return ids;
+        return cells;
     }
 
     [Fact]
