@@ -188,11 +188,9 @@ public class BarOneItemUI : MonoBehaviour
 
                     DurTime.text = CommonMethod.CommonMethod_Time.GetCountTimeForLeftTimeUint((uint)remain, FormatType.hour_min_sec) + time_free;
 
-                    // On expiry the timestamp is reset right away and the button switches to free.
+                    // On expiry the button switches to free; the timer restarts when that draw is used.
                     if (remain <= 0)
                     {
-                        ISingleton<BarMgr>.Instance().SetLastUpdate(mType);
-
                         OneMoneyUI.gameObject.SetActive(false);
 
                         ItemIcon.SetActive(false);

@@ -158,9 +158,8 @@ public class DakMgr : ISingleton<DakMgr>
     public uint GetNextDak(uint id)
     {
         int index = GetIndexUnlockDak(id);//当前副本在已解锁dak列表里的位置
-        // Compares a position in the unlocked list with the length of the full list; 0 means no
-        // further map, 1 a locked next one.
-        if (index == AllDakList.Count - 1)//位置是所有DAK列表的最后一个，就返回0
+        // 0 means no further map, 1 a locked next one.
+        if (GetIndexCurDak(id) == AllDakList.Count - 1)//位置是所有DAK列表的最后一个，就返回0
         {
             return 0;
         }

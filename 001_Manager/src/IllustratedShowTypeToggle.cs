@@ -7,8 +7,8 @@ using UnityEngine.UI;
      public Text ToggleName;
 
      /// <summary>
-     /// Shows subtypes 1-3 for roles, 1-2 for enemies and every subtype for equipment, matching the
-     /// enum counts below.
+     /// Shows subtypes 1-3 for roles and enemies and every subtype for equipment, matching the enum
+     /// counts below.
      /// </summary>
      public void SetData(ItemType itype)
      {
@@ -18,7 +18,7 @@ using UnityEngine.UI;
          }
          else if (itype == ItemType.Enemy)
          {
-             gameObject.SetActive(ShowType < 3);
+             gameObject.SetActive(ShowType < 4);
          }
          else if (itype == ItemType.Equip)
          {

@@ -22,11 +22,11 @@ public class InlayItem : MonoBehaviour
     //更新选择宝石界面
     public void OnClickItemCallBack()
     {
-        // Lists the common-bag gems sorted by ascending quality; with none held the picker stays
-        // closed.
+        // Lists the common-bag gems sorted by ascending quality; with none held and an empty slot
+        // the picker stays closed.
         mlist = ISingleton<ItemDataMgr>.Instance().GetItemListByType(ItemType.Material, 1,PackageType.PackageType_Common);
        
-        if (mlist.Count == 0)
+        if (mlist.Count == 0 && mID == 0)
         {
             
             return;

@@ -64,8 +64,8 @@ public partial class ItemInfo
             ItemAttr itemAttr = new ItemAttr();
             itemAttr.id = equip.AttrID;
             // Rolled once here, so two equips built from the same row can differ. The roll is
-            // stored and never rerolled. Random.Range with int bounds excludes AttrMax.
-            itemAttr.attrValue = UnityEngine.Random.Range(equip.AttrMin, equip.AttrMax);
+            // stored and never rerolled. The +1 keeps AttrMax in the range Random.Range rolls.
+            itemAttr.attrValue = UnityEngine.Random.Range(equip.AttrMin, equip.AttrMax + 1);
             EquipAttrList.Add(itemAttr);
 
             ItemAttr baseAttr = new ItemAttr();

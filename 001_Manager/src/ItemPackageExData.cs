@@ -41,7 +41,7 @@ public partial class ItemInfo {
             case 3:
                 //兵法
                 list[0] = new ItemAttr() { id = (uint)AttrType.MinAttack, attrValue = (int)EquipAttrList[0].attrValue };
-                list[1] = new ItemAttr() { id = (uint)AttrType.MinAttack, attrValue = (int)EquipAttrList[1].attrValue };
+                list[1] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = (int)EquipAttrList[1].attrValue };
                 list[2] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = 0 };
                 break;
 

@@ -139,8 +139,7 @@ public class JunXianMgr : ISingleton<JunXianMgr>
     }
 
     /// <summary>
-    /// Returns the smallest quality among the unlocked ranks. With none unlocked the list is empty
-    /// and list[0] throws.
+    /// Returns the smallest quality among the unlocked ranks, or 0 with none unlocked.
     /// </summary>
     public int GetUnLockMaxJunxianQuality()
     {
@@ -155,6 +154,6 @@ public class JunXianMgr : ISingleton<JunXianMgr>
             }
         }
         list.Sort();
-        return list[0];
+        return list.Count > 0 ? list[0] : 0;
     }
 }

@@ -31,8 +31,8 @@ public class MapSkillLeader : MonoBehaviour
             item.SetData(info);
 
             LeaderName.text = DicDataManager.GetInstance().dic_Item[info.Id].Name;
-            // Attribute 2103 of the leader's part-4 item adds to the cap of 100. Without a leader
-            // jumshi keeps the value it last had.
+            // Attribute 2103 of the leader's part-4 item adds to the cap of 100; without a leader
+            // nothing does.
             jumshi = info.GetAttrValueByID(2103);
         }
         else
@@ -40,6 +40,7 @@ public class MapSkillLeader : MonoBehaviour
             item.gameObject.SetActive(false);
             Bg.gameObject.SetActive(true);
             LeaderName.text = "无";
+            jumshi = 0;
           
         }
         Strategy.text = ISingleton<GameDataMgr>.Instance().Strategy + "/" + (100f + jumshi);

@@ -58,7 +58,7 @@ public class TextWaveAnimation : BaseMeshEffect
 
     void UpdatePosition(Text text)
     {
-        if (lastIndex > text.cachedTextGenerator.characterCount - 1)
+        if (lastIndex >= text.cachedTextGenerator.characterCount - 1)
         {
             lastIndex = 0;
         }

@@ -170,15 +170,13 @@ public class EffectsTests
     }
 
     [Fact]
-    public void TextWaveAnimationRestsOneStepPastTheLastCharacterThenStartsOver()
+    public void TextWaveAnimationStartsOverAfterTheLastCharacter()
     {
         Text text = NewText("AB");
         TextWaveAnimation wave = text.gameObject.AddComponent<TextWaveAnimation>();
         wave.interval = 0.25f;
         PlayerLoop.Run(1 + 9);
         Assert.Equal(1, RaisedGlyph(text));
-        PlayerLoop.Run(9);
-        Assert.Equal(-1, RaisedGlyph(text));
         PlayerLoop.Run(9);
         Assert.Equal(0, RaisedGlyph(text));
 

@@ -300,7 +300,9 @@ public class ExpeditionAndActivityTests : PlayedGameTest
         Assert.Equal(new[] { "武器", "总计 1/" + CountOf(ItemType.Equip, 1) }, new[] { TextOf(ui, "ShowTags/ShowTag1/ToggleName"), ui.TotalCount.text });
         Assert.False(Child(ui, "RoleTag").GetComponent<Toggle>().isOn);
         ExecuteEvents.Tap(Child(ui, "EnemyTag"));
-        Assert.False(Child(ui, "ShowTags/ShowTag3").activeSelf);
+        // Three enemy kinds: the boss tab shows, the fourth does not.
+        Assert.True(Child(ui, "ShowTags/ShowTag3").activeSelf && !Child(ui, "ShowTags/ShowTag4").activeSelf);
+        Assert.Equal("首领", TextOf(ui, "ShowTags/ShowTag3/ToggleName"));
         Assert.Equal("总计 0/" + CountOf(ItemType.Enemy, 1), ui.TotalCount.text);
 
         ExecuteEvents.Tap(Child(ui, "RoleTag"));

@@ -193,6 +193,12 @@ public class TavernTests : PlayedGameTest
                 Bar.GetBarDataByType(BarType.Coin).lastUpdateTime -= 300;
                 PlayerLoop.Run(20);
                 Assert.Equal("本次免费", one.DurTime.text);
+                // Opened again before the draw, the earned draw is still free.
+                bar.Close();
+                PlayerLoop.Frame();
+                bar = Open<BarUI>(WindowID.BarUI);
+                one = bar.BarItemCoin.BarOneItem;
+                Assert.Equal("本次免费", one.DurTime.text);
             }
             Tap("CoinOne");
             TakeDrops();
