@@ -71,8 +71,7 @@ public class MallMarketUI : FixedTimeUpdateUI
         {
             // The parameter must be a boxed uint item id; GetSellItemByID returns null when the id
             // is not in the current list, which hides all tips.
-            uint id = (uint)param;
-            ShowTipsByInfo(GetSellItemByID(id));
+            ShowTipsByInfo(GetSellItemByID((uint)param));
         }
         else if (msgId == WindowMsgID.BuyItemCallBack)
         {

@@ -42,7 +42,7 @@ public class MapSkillItem : MonoBehaviour
                 break;
             case 2:    //移动大于一步不触发怪物
                 // 50 is sent with the no-trigger-move message as its parameter.
-                UIManager.Instance.SendMsg(WindowID.MainCityUI, WindowMsgID.UseMoveNoTriggerEnemy, (int)50);
+                UIManager.Instance.SendMsg(WindowID.MainCityUI, WindowMsgID.UseMoveNoTriggerEnemy, 50);
                 break;
             case 3:    //部队血量恢复
                 ArmyDataMgr.Instance().UseReviveHp();

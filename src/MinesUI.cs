@@ -34,7 +34,7 @@ public class MinesUI : UIWndBase
     public void OnClickGetButton()
     {
         // Init runs again after the reset so the title and item reflect the mine's new state.
-        ISingleton<MinesMgr>.Instance().ResetMines((uint)mine.ID);
+        ISingleton<MinesMgr>.Instance().ResetMines(mine.ID);
         Init();
     }
 }

@@ -26,7 +26,7 @@ public class WordItem : MonoBehaviour
             for (uint i = 0; i < UnLockImage.Length; i++)
             {
                 // Image i matches county i+1, e.g. state 4 image 0 checks map 412.
-                UnLockImage[i].SetActive(ISingleton<FuBenMgr>.Instance().IsUnLockFuBen((uint)(state * 100 + ((i + 1) * 10) + 2)));
+                UnLockImage[i].SetActive(ISingleton<FuBenMgr>.Instance().IsUnLockFuBen(state * 100 + (i + 1) * 10 + 2));
             }
         }
         else
