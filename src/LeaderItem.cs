@@ -32,8 +32,8 @@ public class LeaderItem : MonoBehaviour
         SelectEquip data = new SelectEquip();
         data.pType = PackageType.PackageType_Equip;
         // Position (5, 4) is the leader's slot sent to the role picker.
-        data.pos_x = 5;
-        data.pos_y = 4;
+        data.pos_x = (int)ArmyType.Army_Leader;
+        data.pos_y = ArmyProp.LeaderPart;
         UIManager.Instance.SendMsg(WindowID.SelectRoleUI, WindowMsgID.ArmyShowSelectUI, data);
     }
 
@@ -50,7 +50,7 @@ public class LeaderItem : MonoBehaviour
         float sValue =0 ;
         if (data.IsHaveMainRole())
         {
-            ItemInfo info = data.GetItemInfoByPart(4);
+            ItemInfo info = data.GetItemInfoByPart(ArmyProp.LeaderPart);
             item.gameObject.SetActive(true);
             item.SetData(info);
             sValue = info.GetAttrValueByID(2103);

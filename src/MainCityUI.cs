@@ -34,7 +34,7 @@ public class MainCityUI : UIWndBase
         // toggles the same slot.
         if (ISingleton<GameDataMgr>.Instance().IsCloseGuid)
         {
-            var data = DicDataManager.GetInstance().dic_UIManager[132];
+            var data = DicDataManager.GetInstance().dic_UIManager[(int)WindowID.GuidanceUI];
             IconBtnList[data.IconPosOrder].gameObject.SetActive(false);
         }
 
@@ -98,7 +98,7 @@ public class MainCityUI : UIWndBase
                 ListUI.EnterOtherMap((MapBulidType)((int)param));
                 break;
             case WindowMsgID.CloseGuid:
-                var data = DicDataManager.GetInstance().dic_UIManager[132];
+                var data = DicDataManager.GetInstance().dic_UIManager[(int)WindowID.GuidanceUI];
                 IconBtnList[data.IconPosOrder].gameObject.SetActive((bool)param);
                 break;
             case WindowMsgID.GetTaskSetMap:
@@ -123,7 +123,7 @@ public class MainCityUI : UIWndBase
                 break;
             case WindowMsgID.ShowVip:
                 // Row 163 is only ever switched on here, never off.
-                var data2 = DicDataManager.GetInstance().dic_UIManager[163];
+                var data2 = DicDataManager.GetInstance().dic_UIManager[(int)WindowID.VipUI];
                 IconBtnList[data2.IconPosOrder].gameObject.SetActive(true);
                 break;
         }

@@ -26,7 +26,7 @@ public class MapSkillLeader : MonoBehaviour
         ArmyProp data = ArmyDataMgr.Instance().GetArmyList()[(int)type];
         if(data.IsHaveMainRole())
         {
-            ItemInfo info = data.GetItemInfoByPart(4);
+            ItemInfo info = data.GetItemInfoByPart(ArmyProp.LeaderPart);
             item.gameObject.SetActive(true);
             item.SetData(info);
 
