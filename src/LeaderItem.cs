@@ -47,19 +47,19 @@ public class LeaderItem : MonoBehaviour
         Name.text = Util.GetArmyNameByType(type);
 
         // Stays 0 when there is no main role, so the strategy cap falls back to 100.
-        float sValue =0 ;
+        float strategyBonus =0 ;
         if (data.IsHaveMainRole())
         {
             ItemInfo info = data.GetItemInfoByPart(ArmyProp.LeaderPart);
             item.gameObject.SetActive(true);
             item.SetData(info);
-            sValue = info.GetAttrValueByID(2103);
+            strategyBonus = info.GetAttrValueByID(2103);
             LeaderName.text = DicDataManager.GetInstance().dic_Item[info.Id].Name;
-            dbc.Formation postData = DicDataManager.GetInstance().dic_Formation[DicDataManager.GetInstance().dic_Hero[info.Id].Zhenxing];
-            ZhenFaName.text = postData.Name;
+            dbc.Formation formation = DicDataManager.GetInstance().dic_Formation[DicDataManager.GetInstance().dic_Hero[info.Id].Zhenxing];
+            ZhenFaName.text = formation.Name;
             // GetZhenXingQuality is treated as 1-based: quality 1 reads the first value in the
             // split list, and a quality of 0 or above the value count throws.
-            ZhenFaDec.text = string.Format(postData.Des, postData.Value.Split(AppConst.GameFenHao) [ArmyDataMgr.Instance().GetZhenXingQuality()-1]  );
+            ZhenFaDec.text = string.Format(formation.Des, formation.Value.Split(AppConst.GameFenHao) [ArmyDataMgr.Instance().GetZhenXingQuality()-1]  );
             ZhenFaName.gameObject.SetActive(true);
             ZhenFaDec.gameObject.SetActive(true);
             bool isAction = ArmyDataMgr.Instance().IsActionZhenFa();
@@ -80,7 +80,7 @@ public class LeaderItem : MonoBehaviour
         }
         // The cap is 100 plus the leader's attribute 2103, e.g. a bonus of 20 gives "x/120" and a
         // fill of x/120.
-        Strategy.text = ISingleton<GameDataMgr>.Instance().Strategy + "/" + (sValue + 100);
-        StrategySlider.fillAmount = ISingleton<GameDataMgr>.Instance().Strategy / (sValue + 100);
+        Strategy.text = ISingleton<GameDataMgr>.Instance().Strategy + "/" + (strategyBonus + 100);
+        StrategySlider.fillAmount = ISingleton<GameDataMgr>.Instance().Strategy / (strategyBonus + 100);
     }
 }

@@ -123,8 +123,8 @@ public class MainCityUI : UIWndBase
                 break;
             case WindowMsgID.ShowVip:
                 // Row 163 is only ever switched on here, never off.
-                var data2 = DicDataManager.GetInstance().dic_UIManager[(int)WindowID.VipUI];
-                IconBtnList[data2.IconPosOrder].gameObject.SetActive(true);
+                var vipData = DicDataManager.GetInstance().dic_UIManager[(int)WindowID.VipUI];
+                IconBtnList[vipData.IconPosOrder].gameObject.SetActive(true);
                 break;
         }
     }

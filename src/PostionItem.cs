@@ -17,16 +17,16 @@ public class PostionItem : MonoBehaviour {
     private EquipPosition mPos;
     private ArmyType mType;
     private ItemInfo curInfo;
-    private ItemInfo mInfo;
+    private ItemInfo mMainRoleInfo;
     private int star;  
 
-    public void SetData( ArmyType type, EquipPosition pos, ItemInfo info )
+    public void SetData( ArmyType type, EquipPosition pos, ItemInfo mainRoleInfo )
     {
         // Lock state and the click handler are reset first because SetUnLoackIamge may have
         // changed them on an earlier call.
         Suo.SetActive(false);
         UIEventListener.Get(this.gameObject).onClick = OnClickPostionItem;
-        mInfo = info;
+        mMainRoleInfo = mainRoleInfo;
         mPos = pos;
         mType = type;
 
@@ -176,9 +176,9 @@ public class PostionItem : MonoBehaviour {
                     // main general's level, so it is skipped without one.
                     attr1.text = curInfo.GetShowAttrStr(curInfo.EquipAttrList[0].id, addBase);
                     attr1.gameObject.SetActive(true);
-                    if (mInfo != null)
+                    if (mMainRoleInfo != null)
                     {
-                        attr2.text = curInfo.GetShowZiZhiStr(curInfo.EquipAttrList[1].id, mInfo.level, addZiZhi);
+                        attr2.text = curInfo.GetShowZiZhiStr(curInfo.EquipAttrList[1].id, mMainRoleInfo.level, addZiZhi);
                         attr2.gameObject.SetActive(true);
                     }
                 }
