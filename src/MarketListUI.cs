@@ -6,7 +6,7 @@ public class MarketListUI : ShopListUI
 {
     private ShopItem MItem;
 
-    public override void SetItem(ItemUI item, SellItem info, bool flag)
+    public override void SetItem(ItemUI item, SellItem info, bool selected)
     {
         // Ids missing from the item table render as an empty placeholder slot.
         if (!DicDataManager.GetInstance().dic_Item.ContainsKey(info.id))
@@ -24,10 +24,10 @@ public class MarketListUI : ShopListUI
                 MItem = (ShopItem)item;
                 MItem.SetData(info.id);
                 MItem.name = info.id.ToString();
-                // Setting false first makes the toggle fire its change even when flag is already
+                // Setting false first makes the toggle fire its change even when selected is already
                 // true.
                 MItem.GetComponent<Toggle>().isOn = false;
-                MItem.GetComponent<Toggle>().isOn = flag;
+                MItem.GetComponent<Toggle>().isOn = selected;
                 // The id must also exist in the random item table or this lookup throws.
                 MItem.SetCount(DicDataManager.GetInstance().dic_RandomItem[info.id].MallNum, 1);
             }

@@ -29,15 +29,15 @@ public class ShopListUI : MonoBehaviour
         return null;
     }
 
-    /// <summary>The slot shows the item, its count when more than one, and is selected when flag is set.</summary>
-    public virtual void SetItem(ItemUI item, SellItem info, bool flag)
+    /// <summary>The slot shows the item, its count when more than one, and is selected when selected is set.</summary>
+    public virtual void SetItem(ItemUI item, SellItem info, bool selected)
     {
         item.SetData(info.id);
         item.name = info.id.ToString();
         item.SetCount(info.num, 1);
-        // Setting false first makes the toggle fire its change even when flag is already true.
+        // Setting false first makes the toggle fire its change even when selected is already true.
         item.GetComponent<Toggle>().isOn = false;
-        item.GetComponent<Toggle>().isOn = flag;
+        item.GetComponent<Toggle>().isOn = selected;
     }
 
     public void SetListData(List<SellItem> list)

@@ -45,10 +45,10 @@ public class UIManager
 
     /// <summary>
     /// Opens the window (InitUIData when it is not open yet), shows it and makes it the current
-    /// one. With param set it takes the place of the current window, which is hidden and shows
+    /// one. With hideCurrent set it takes the place of the current window, which is hidden and shows
     /// again when this one closes.
     /// </summary>
-    public void ShowWindow(WindowID id, bool param = false)
+    public void ShowWindow(WindowID id, bool hideCurrent = false)
     {
         UIWndBase wnd;
         if (!openWindows.TryGetValue(id, out wnd))
@@ -66,7 +66,7 @@ public class UIManager
             openWindows[id] = wnd;
             wnd.InitUIData();
         }
-        if (param && CurShowWnd != null && CurShowWnd != wnd)
+        if (hideCurrent && CurShowWnd != null && CurShowWnd != wnd)
         {
             CurShowWnd.DisShow();
         }
