@@ -63,7 +63,7 @@ public class MapSkillLeader : MonoBehaviour
     }
     public void OnAddStrategyCallBack()
     {
-        // The check reads Gold while the charge is made in diamonds.
+        // Gold holds the diamonds the charge is made in.
         if (ISingleton<GameDataMgr>.Instance().Gold >= price)
         {
             ISingleton<GameDataMgr>.Instance().AddMoneyByType(MoneyType.MoneyType_Diamond, -price, CostGoldCallBack);

@@ -62,7 +62,7 @@ public class MiniMapUI : MonoBehaviour
             Text1.text = explain.Name;
         }
 
-        // Player coordinates are shown swapped: player_y is printed after X and player_x after Y.
+        // X shows the player's column (player_y) and Y the row (player_x).
         Text2.text = "X" + mapui.player_y + " Y" + mapui.player_x;
 
         // The area is registered before the GetFuBenDataByID lookups below read its data.

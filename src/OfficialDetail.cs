@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Detail view of all ranks: row i shows quality i, starting from 0.
+/// Detail view of all ranks: row i shows rank level i, starting from 0.
 /// </summary>
 public class OfficialDetail : MonoBehaviour
 {
