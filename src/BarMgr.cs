@@ -36,9 +36,7 @@ public class BarMgr : ISingleton<BarMgr>
 
     public void SaveBarDate()
     {
-        var instance = ISingleton<GameDataConfig>.Instance();
-
-        instance.WriteBarData(ISingleton<BarMgr>.instance);
+        ISingleton<GameDataConfig>.Instance().WriteBarData(ISingleton<BarMgr>.instance);
     }
 
     /// <summary>
@@ -220,38 +218,34 @@ public class BarMgr : ISingleton<BarMgr>
     {
         List<uint> idList = new List<uint>();
 
-        List<uint> newlist = null;
+        int rare1 = 0;
 
-        int time1 = 0;
-
-        int time2 = 0;
+        int rare2 = 0;
 
         if (type == BarType.Coin)
         {
-            time1 = 2;
+            rare1 = 2;
 
-            time2 = 3;
+            rare2 = 3;
         }
         else
         {
-            time1 = 4;
+            rare1 = 4;
 
-            time2 = 5;
+            rare2 = 5;
         }
 
         Dictionary<uint, Hero> dic = DicDataManager.GetInstance().dic_Hero;
 
         foreach (var item in dic)
         {
-            if (item.Value.Rare == time1 || item.Value.Rare == time2)
+            if (item.Value.Rare == rare1 || item.Value.Rare == rare2)
             {
                 idList.Add(item.Key);
             }
         }
 
-        newlist = Util.RandomDiffList(idList, 10);
-
-        return newlist;
+        return Util.RandomDiffList(idList, 10);
     }
 
     public bool IsFirst(BarType type)

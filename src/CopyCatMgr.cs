@@ -167,13 +167,12 @@ public class CopyCatMgr : ISingleton<CopyCatMgr> {
 	private List<uint> GetBarList(BarType type) {
 
 		List<uint> list = new List<uint> ();
-		List<uint> diffList = null;
-		int barVal = 0;
+		int rare = 0;
 		//根据枚举值获取不同数值
 		if (type == BarType.Coin) {
-			barVal = 5;
+			rare = 5;
 		} else {
-			barVal = 6;
+			rare = 6;
 		}
 
 		//获取表中的全部敌人
@@ -181,13 +180,12 @@ public class CopyCatMgr : ISingleton<CopyCatMgr> {
 		foreach (KeyValuePair<uint, dbc.Enemy> pair in dic_Enemy) {
 			//符合条件
 			//怪物的表如果是boss则没有资源场列表
-			if (pair.Value.Type != 3 && (pair.Value.Rare == barVal)) {
+			if (pair.Value.Type != (uint)EnemyType.Boss && (pair.Value.Rare == rare)) {
 				list.Add (pair.Key);//敌人的替换表
 			}
 		}
 		//生成不重复列表
-		diffList = Util.RandomDiffList (list, 10);
-		return diffList;//返回十个范围内的不重复的列表
+		return Util.RandomDiffList (list, 10);//返回十个范围内的不重复的列表
 	}
 
 }
