@@ -172,7 +172,7 @@ public class AchievementMgr : ISingleton<AchievementMgr>
         AchievementData temp = AchievementList[(int)(type) - 1];
         List<uint> templist = GetAchievementByType(type);
         Chengjiu tempconfig = null;
-        int mtempLevel = temp.level;
+        int startLevel = temp.level;
         if (isadd)
             temp.FinishNum += num;
         else
@@ -182,7 +182,7 @@ public class AchievementMgr : ISingleton<AchievementMgr>
         }
         // Starts at the first unreached tier and grants every tier now met in one call, stopping
         // at the first tier not yet met.
-        for (int i = mtempLevel; i < templist.Count; i++)
+        for (int i = startLevel; i < templist.Count; i++)
         {
             tempconfig = DicDataManager.GetInstance().dic_Achievement[templist[i]];
             if (temp.FinishNum >= tempconfig.Num)
@@ -214,15 +214,15 @@ public class AchievementMgr : ISingleton<AchievementMgr>
     // 获取成就表对应列表
     private List<uint> GetAchievementByType(AchievementType type)
     {
-        List<uint> templist = new List<uint>();
-        Dictionary<uint, Chengjiu> TempList = DicDataManager.GetInstance().dic_Achievement;
-        foreach (KeyValuePair<uint, Chengjiu> pair in TempList)
+        List<uint> idList = new List<uint>();
+        Dictionary<uint, Chengjiu> dic_Achievement = DicDataManager.GetInstance().dic_Achievement;
+        foreach (KeyValuePair<uint, Chengjiu> pair in dic_Achievement)
         {
             if ((int)type == pair.Value.Type)
             {
-                templist.Add(pair.Key);
+                idList.Add(pair.Key);
             }
         }
-        return templist;
+        return idList;
     }
 }

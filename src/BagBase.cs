@@ -149,14 +149,13 @@ public class BagBase : MonoBehaviour
         // When the real count already exceeds the capped length, this loop adds nothing.
         for (int i = 0; i < len - num; i++)
         {
-            ItemInfo tempInfo = new ItemInfo();
-            BagItemList.Add(tempInfo);
+            BagItemList.Add(new ItemInfo());
         }
     }
 
     private List<ItemInfo> BagSort(List<ItemInfo> list)
     {
-        list.Sort((list1, list2) => { return SortGameItemList(list1, list2); });
+        list.Sort((info1, info2) => { return SortGameItemList(info1, info2); });
 
         return list;
     }
@@ -164,19 +163,19 @@ public class BagBase : MonoBehaviour
     /// <summary>
     /// Orders by higher quality first, then by ascending Id.
     /// </summary>
-    private int SortGameItemList(ItemInfo list1, ItemInfo list2)
+    private int SortGameItemList(ItemInfo info1, ItemInfo info2)
     {
-        int elr = 0;
+        int result = 0;
         {
-            elr = list2.m_qaulity.CompareTo(list1.m_qaulity);
+            result = info2.m_qaulity.CompareTo(info1.m_qaulity);
         }
 
-        if (elr == 0)
+        if (result == 0)
         {
-            elr = list1.Id.CompareTo(list2.Id);
+            result = info1.Id.CompareTo(info2.Id);
         }
 
-        return elr;
+        return result;
     }
 
     /// <summary>
@@ -240,7 +239,7 @@ public class BagBase : MonoBehaviour
     /// <summary>
     /// Ids not present in the item table, including padding, get the empty-slot look.
     /// </summary>
-    private void SetItem(BagItemUI item, ItemInfo info, bool flag)
+    private void SetItem(BagItemUI item, ItemInfo info, bool isOn)
     {
         if (DicDataManager.GetInstance().dic_Item.ContainsKey(info.Id) == false)
         {
@@ -258,7 +257,7 @@ public class BagBase : MonoBehaviour
             // Forcing the toggle off first makes setting it true raise a change even when it was
             // already on.
             item.GetComponent<Toggle>().isOn = false;
-            item.GetComponent<Toggle>().isOn = flag;
+            item.GetComponent<Toggle>().isOn = isOn;
         }
     }
 

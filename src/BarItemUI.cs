@@ -20,9 +20,9 @@ public class BarItemUI : MonoBehaviour
 
     public Text Num2;
 
-    private int mNum1;
+    private int mOneTicketNum;
 
-    private int mNum2;
+    private int mTenTicketNum;
 
     private BarType mType = BarType.Coin;
 
@@ -57,42 +57,42 @@ public class BarItemUI : MonoBehaviour
 
         FirstImage.gameObject.SetActive(ISingleton<BarMgr>.Instance().IsFirst(type));
 
-        BarOneItem.SetData(type, mNum1);
+        BarOneItem.SetData(type, mOneTicketNum);
 
-        BarTenItem.SetData(type, mNum2);
+        BarTenItem.SetData(type, mTenTicketNum);
     }
 
 
     /// <summary>
-    /// Counts of the single-draw ticket (id1) and ten-draw ticket (id2). A missing stack counts as
+    /// Counts of the single-draw ticket (oneId) and ten-draw ticket (tenId). A missing stack counts as
     /// 0.
     /// </summary>
-    private void SetItemNum(uint id1, uint id2)
+    private void SetItemNum(uint oneId, uint tenId)
     {
-        ItemInfo temp1 = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(id1);
+        ItemInfo oneTicket = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(oneId);
 
-        if (temp1 != null)
+        if (oneTicket != null)
         {
-            mNum1 = temp1.num;
+            mOneTicketNum = oneTicket.num;
         }
         else
         {
-            mNum1 = 0;
+            mOneTicketNum = 0;
         }
 
-        Num1.text = mNum1.ToString();
+        Num1.text = mOneTicketNum.ToString();
 
-        ItemInfo temp2 = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(id2);
+        ItemInfo tenTicket = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(tenId);
 
-        if (temp2 != null)
+        if (tenTicket != null)
         {
-            mNum2 = temp2.num;
+            mTenTicketNum = tenTicket.num;
         }
         else
         {
-            mNum2 = 0;
+            mTenTicketNum = 0;
         }
 
-        Num2.text = mNum2.ToString();
+        Num2.text = mTenTicketNum.ToString();
     }
 }

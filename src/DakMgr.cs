@@ -89,13 +89,13 @@ public class DakMgr : ISingleton<DakMgr>
     }
 
     //加载所有dak数据
-    private void LoadAllDak(DakMgr dak)
+    private void LoadAllDak(DakMgr mgr)
     {
-        dak.AllDakList.Clear();
+        mgr.AllDakList.Clear();
         Dictionary<uint, dbc.Dak> dic_Dak = DicDataManager.GetInstance().dic_Dak;//获取全部的dak的列表
         foreach (KeyValuePair<uint, dbc.Dak> pair in dic_Dak)//遍历是为了找到所有DAK
         {
-            dak.AllDakList.Add(pair.Value.InMap);//添加副本的ID
+            mgr.AllDakList.Add(pair.Value.InMap);//添加副本的ID
         }
     }
     //检查当前地图有没有dak，有就解锁
