@@ -128,7 +128,7 @@ public class ActivityMgr : ISingleton<ActivityMgr>
             //只修改一次小红点
             ActivityFinishState[(int)state] = true;
             // The activity table is keyed by ActivityType plus one.
-            int UItype = DicDataManager.GetInstance().dic_Activity[(uint)(int)state + 1].ActivityUI;
+            int UItype = DicDataManager.GetInstance().dic_Activity[(uint)state + 1].ActivityUI;
             UIManager.Instance.SendMsg(WindowID.ActivityUI, WindowMsgID.UpdadteAcivityFinish, UItype);
             SaveActivityData();
         }

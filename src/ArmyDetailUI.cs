@@ -38,7 +38,7 @@ public class ArmyDetailUI : MonoBehaviour
 
         // Part 4 holds the main general; without one the attribute panel and main skill are
         // hidden.
-        mInfo = data.GetItemInfoByPart(4);
+        mInfo = data.GetItemInfoByPart(ArmyProp.LeaderPart);
         MainAttrPanel.SetActive(mInfo != null);
         if (mInfo != null)
         {
@@ -49,7 +49,7 @@ public class ArmyDetailUI : MonoBehaviour
             int hp = (int)data.GetBaseHp();
             int atk = (int)data.GetBaseAtk();
             int mp = (int)data.GetBaseMp();
-            int wjgj = (int)data.GetBaseSp();
+            int sp = (int)data.GetBaseSp();
 
             int changHp = (int)data.GetAddHp();
             int changAtk = (int)data.GetAddAtk();
@@ -87,11 +87,11 @@ public class ArmyDetailUI : MonoBehaviour
 
             if (changSp > 0)
             {
-                Sp.text = Util.SetTextColor(wjgj.ToString(), "FF9B3CFF") + Util.SetTextColor("  +" + changSp, "B4FF32FF");
+                Sp.text = Util.SetTextColor(sp.ToString(), "FF9B3CFF") + Util.SetTextColor("  +" + changSp, "B4FF32FF");
             }
             else
             {
-                Sp.text = Util.SetTextColor(wjgj.ToString(), "FF9B3CFF");
+                Sp.text = Util.SetTextColor(sp.ToString(), "FF9B3CFF");
             }
          
             Fight.text  = data.GetArmyFight().ToString();
@@ -110,7 +110,7 @@ public class ArmyDetailUI : MonoBehaviour
 
         // Part 7 holds the strategist, whose skill is shown independently of whether a main
         // general exists.
-        ItemInfo mStratInfo = ArmyDataMgr.Instance().GetArmyList()[(int)type].GetItemInfoByPart(7);
+        ItemInfo mStratInfo = ArmyDataMgr.Instance().GetArmyList()[(int)type].GetItemInfoByPart((int)EquipPosition.Postion_Moushi_Skill);
         if (mStratInfo != null)
         {
             dbc.Hero heroData = DicDataManager.GetInstance().dic_Hero[mStratInfo.Id];

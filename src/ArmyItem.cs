@@ -56,7 +56,7 @@ public class ArmyItem : MonoBehaviour {
             int mp = (int)data.GetMp();
             int sp = (int)data.GetSp();
 
-            ItemInfo info = data.GetItemInfoByPart(4);
+            ItemInfo info = data.GetItemInfoByPart(ArmyProp.LeaderPart);
             item.gameObject.SetActive(true);
             item.SetData(info);
             item.SetProfe((ProfeType)(int)data.GetSubType());

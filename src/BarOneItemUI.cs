@@ -65,7 +65,7 @@ public class BarOneItemUI : MonoBehaviour
 
             // Coin allows 5 counted draws a day. Once they are used up, the free timer is hidden
             // and the button always charges.
-            mTimes = 5 - (int)ISingleton<BarMgr>.Instance().GetTimes(type);
+            mTimes = 5 - ISingleton<BarMgr>.Instance().GetTimes(type);
 
             if (mTimes <= 0)
             {
@@ -117,7 +117,7 @@ public class BarOneItemUI : MonoBehaviour
 
             // Gold counts toward 10. When 1 or fewer remain, this draw is marked as the guaranteed
             // pool hero.
-            mTimes = 10 - (int)ISingleton<BarMgr>.Instance().GetTimes(type);
+            mTimes = 10 - ISingleton<BarMgr>.Instance().GetTimes(type);
 
             if (mTimes <= 1)
             {
@@ -184,7 +184,7 @@ public class BarOneItemUI : MonoBehaviour
             {
                 if (!ISingleton<ActivityMgr>.Instance().IsChangeTime)
                 {
-                    remain = (int)ISingleton<BarMgr>.Instance().GetLastUpdate(mType) + mDurTime - TimeSynchMgr.GetInstance().GetCurSecond();
+                    remain = ISingleton<BarMgr>.Instance().GetLastUpdate(mType) + mDurTime - TimeSynchMgr.GetInstance().GetCurSecond();
 
                     DurTime.text = CommonMethod.CommonMethod_Time.GetCountTimeForLeftTimeUint((uint)remain, FormatType.hour_min_sec) + time_free;
 
