@@ -35,8 +35,8 @@ public class ArmyUI : UIWndBase {
         switch( msgId )
         {
             case WindowMsgID.ArmyEnterDetail:
-                // The param is boxed as an int and unboxed before casting; passing a boxed
-                // ArmyType would fail the int unbox.
+                // The param is unboxed as an int; ArmyItem's boxed ArmyType unboxes the same, int
+                // being its underlying type.
                 DetailUI.SetArmyData((ArmyType)(int)param);
                 break;
 			case WindowMsgID.UpdateItemUI:
