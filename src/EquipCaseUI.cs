@@ -10,7 +10,7 @@ public class EquipCaseUI : MonoBehaviour
     private int type;
     private uint id;
     private dbc.Smithy mSmithy;
-    private string[] temp;
+    private string[] makeEquipIds;
 
     private List<object> list = new List<object>();
 
@@ -31,9 +31,9 @@ public class EquipCaseUI : MonoBehaviour
         if (type == 0)//打造装备
         {
             //拿到打造材料列表
-            temp = mSmithy.MakeEquip.Split(AppConst.GameFenHao);
+            makeEquipIds = mSmithy.MakeEquip.Split(AppConst.GameFenHao);
             //添加所有的物品到list里
-            foreach (string s in temp)
+            foreach (string s in makeEquipIds)
             {
                 // MakeEquip holds item ids split by GameFenHao; the first one is shown in the tips
                 // by default.
@@ -42,7 +42,7 @@ public class EquipCaseUI : MonoBehaviour
             //吧数据丢进去工刷新页码
             ListUI.SetListData(list);
             EquipMakeTips tips = Tips.GetComponent<EquipMakeTips>();
-            tips.ShowItemTips(uint.Parse(temp[0]));
+            tips.ShowItemTips(uint.Parse(makeEquipIds[0]));
 
         }
         else
@@ -60,14 +60,14 @@ public class EquipCaseUI : MonoBehaviour
 
         List<object> list = new List<object>();
         List<ItemInfo> itemList = ISingleton<ItemDataMgr>.Instance().GetItemList();
-        foreach (ItemInfo a in itemList)
+        foreach (ItemInfo info in itemList)
         {
             // Only type-3 items in the normal pack with the smithy's quality can be smelted.
-            if (a.GetType() == 3 &&
-                quality == a.m_qaulity &&
-                a.package_type == PackageType.PackageType_Common)
+            if (info.GetType() == (uint)ItemType.Equip &&
+                quality == info.m_qaulity &&
+                info.package_type == PackageType.PackageType_Common)
             {
-                list.Add(a);
+                list.Add(info);
             }
         }
         return list;

@@ -43,11 +43,11 @@ public class EquipMakeItem : MonoBehaviour
         }
         else//打造时取得光物品数量和需求数量对比却别
         {
-            if (item.Type == 3)
+            if (item.Type == (uint)ItemType.Equip)
             {
                 isEquip = true;
                 haveNum = ISingleton<ItemDataMgr>.Instance().GetItemListByID(id).Count;
-                info = GetWorstEqiup((uint)id);
+                info = GetWorstEqiup(id);
             }
             else
             {
@@ -129,15 +129,15 @@ public class EquipMakeItem : MonoBehaviour
 
     private List<ItemInfo> BagSort(List<ItemInfo> list)
     {
-        list.Sort((ItemInfo list1, ItemInfo list2) =>
+        list.Sort((ItemInfo item1, ItemInfo item2) =>
         {
-            return SortGameItemList(list1, list2);//调用此方法，升序排序
+            return SortGameItemList(item1, item2);//调用此方法，升序排序
         });
         return list;
     }
 
-    private int SortGameItemList(ItemInfo list1,ItemInfo list2)
+    private int SortGameItemList(ItemInfo item1,ItemInfo item2)
     {
-        return list1.m_qaulity.CompareTo(list2.m_qaulity);
+        return item1.m_qaulity.CompareTo(item2.m_qaulity);
     }
 }

@@ -81,7 +81,7 @@ public class FuBenData
         KillFeildBoss++;
         // After 7 field bosses the count restarts at 0 and the main city is told to refresh its
         // field enemies.
-        if (KillFeildBoss>=7)
+        if (KillFeildBoss>=AppConst.FeildBoss)
         {
             KillFeildBoss = 0;
             UIManager.Instance.SendMsg(WindowID.MainCityUI, WindowMsgID.UpdateFeildEnemy, null);
@@ -331,10 +331,9 @@ public class FuBenMgr : ISingleton<FuBenMgr>
     /// </summary>
     public bool IsCanResetFuBen(uint state, uint county, uint level)
     {
-        FuBenData data = null;
         // Ids combine as state*100 + county*10 + level, e.g. 3, 2, 5 give 325; county and level
         // must each be below 10 to avoid clashes.
-        data = GetFuBenDataByID(state * 100 + 10 * county + level);
+        FuBenData data = GetFuBenDataByID(state * 100 + 10 * county + level);
         if (data != null)
         {
             if (data.IsCanRetSetFuBen)
@@ -350,8 +349,7 @@ public class FuBenMgr : ISingleton<FuBenMgr>
     /// </summary>
     public bool IsCanResetFuBen(uint id)
     {
-        FuBenData data = null;
-        data = GetFuBenDataByID(id);
+        FuBenData data = GetFuBenDataByID(id);
         if (data != null)
         {
             if (data.IsCanRetSetFuBen)
@@ -375,12 +373,12 @@ public class FuBenMgr : ISingleton<FuBenMgr>
     //是否必须更新个地图
     public bool IsUpdateMap(uint id)
     {
-        bool isAdd = false;
+        bool needUpdate = false;
         UpdateMap updateMap = null;
         FuBenData data = GetFuBenDataByID(id);
         if (data == null)
         {
-            isAdd = false;
+            needUpdate = false;
             if (DicDataManager.GetInstance().dic_UpdateMap.TryGetValue(id, out updateMap))
             {
                 if (!IsContains(id))
@@ -400,15 +398,15 @@ public class FuBenMgr : ISingleton<FuBenMgr>
                 // applied.
                 if (data.Code < updateMap.Code)
                 {
-                    isAdd = true;
+                    needUpdate = true;
                 }
                 else if (data.Code == updateMap.Code)
                 {
-                    isAdd = !data.IsUpdate;
+                    needUpdate = !data.IsUpdate;
                 }
             }
         }
-        return isAdd;
+        return needUpdate;
     }
 
     /// <summary>
