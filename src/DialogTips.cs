@@ -29,14 +29,14 @@ public class DialogTips : MonoBehaviour
         index = 0;
         mNpc = DicDataManager.GetInstance().dic_Npc[npc];//根据ID，获取NPC的对话表的组件
 
-        string[] id = mNpc.SayID.Split(AppConst.GameFenHao);//拿到talk里的字段，根据分号分开，拿到对应id的值
+        string[] sayIds = mNpc.SayID.Split(AppConst.GameFenHao);//拿到talk里的字段，根据分号分开，拿到对应id的值
 
-        foreach (string i in id)
+        foreach (string sayId in sayIds)
         {
             GameObject obj = Util.AddCloneToTarget(DItem, DialogPanel);//实例化在DialogPanel下的预设体
             obj.SetActive(false);//关闭预设体，在下面拿到他的组件，创建对话
             DialogItem mDialog = obj.GetComponent<DialogItem>();//拿到预设体身上的组件脚本
-            mDialog.SetData(uint.Parse(i));
+            mDialog.SetData(uint.Parse(sayId));
             dialogList.Add(mDialog);
         }
 
@@ -69,8 +69,8 @@ public class DialogTips : MonoBehaviour
         if (mNpc.Dorp != null && mNpc.Dorp.Length > 0)
         {
             // Dorp is "itemId;count" split by the same separator; both parts are required.
-            string[] id = mNpc.Dorp.Split(AppConst.GameFenHao);
-            ISingleton<ItemDataMgr>.Instance().GMGetItem(uint.Parse(id[0]), int.Parse(id[1]), true);
+            string[] drop = mNpc.Dorp.Split(AppConst.GameFenHao);
+            ISingleton<ItemDataMgr>.Instance().GMGetItem(uint.Parse(drop[0]), int.Parse(drop[1]), true);
         }
 
         //是否在对话完成后删除该NPC

@@ -32,8 +32,8 @@ public class EquipListUI : MonoBehaviour
     /// </summary>
     protected void InstantiateItmeBg(int num)
     {
-        int index = Util.Ceiling(num, 5) + 5;
-        for (int i = 0; i < index - num; i++)
+        int cellCount = Util.Ceiling(num, 5) + 5;
+        for (int i = 0; i < cellCount - num; i++)
         {
             BagItemList.Add(0u);
         }

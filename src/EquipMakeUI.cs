@@ -19,7 +19,7 @@ public class EquipMakeUI: UIWndBase
     private int makeValue;
     private EquipMakeType maketype;
     private uint newid;
-    private string[] temp1, temp2;
+    private string[] ingredients, ingredient;
     private List<ItemInfo> removeEquip;
 
     public override void InitUIData()
@@ -70,11 +70,11 @@ public class EquipMakeUI: UIWndBase
         NewEquip.SetData(newid, 0, true);
         // Recipe text is ingredient groups split by GameJingHao, each group being "itemId" and
         // "count" split by GameFenHao; NeedEquipList must have at least as many slots as groups.
-        temp1 = DicDataManager.GetInstance().dic_MakeEquip[newid].MakeFrom.Split(new char[] { AppConst.GameJingHao });
-        for (int i = 0; i < temp1.Length; i++)
+        ingredients = DicDataManager.GetInstance().dic_MakeEquip[newid].MakeFrom.Split(new char[] { AppConst.GameJingHao });
+        for (int i = 0; i < ingredients.Length; i++)
         {
-            temp2 = temp1[i].Split(new char[] { AppConst.GameFenHao });
-            NeedEquipList[i].SetData(uint.Parse(temp2[0]), int.Parse(temp2[1]));
+            ingredient = ingredients[i].Split(new char[] { AppConst.GameFenHao });
+            NeedEquipList[i].SetData(uint.Parse(ingredient[0]), int.Parse(ingredient[1]));
             makeValue += NeedEquipList[i].CanMakeValue();
         }
         // The button unlocks only at a total of exactly 5, so the readiness values summed from the
@@ -92,10 +92,10 @@ public class EquipMakeUI: UIWndBase
     {
         ISingleton<TaskMgr>.Instance().CommonTaskCheck(TaskCheckType.MakeEquip, newid, 1);
         ISingleton<ItemDataMgr>.Instance().GMGetItem(newid, 1);
-        for (int i = 0; i < temp1.Length; i++)
+        for (int i = 0; i < ingredients.Length; i++)
         {
-            temp2 = temp1[i].Split(new char[] { AppConst.GameFenHao });
-            int num = int.Parse(temp2[1]);
+            ingredient = ingredients[i].Split(new char[] { AppConst.GameFenHao });
+            int num = int.Parse(ingredient[1]);
 			// Specific item instances are removed when the slot holds enough of them; otherwise
 			// the count is taken by item id instead.
 			removeEquip = NeedEquipList [i].GetEquipInfo ();
@@ -108,7 +108,7 @@ public class EquipMakeUI: UIWndBase
             }
             else
             {
-                ISingleton<ItemDataMgr>.Instance().UseItem(uint.Parse(temp2[0]), int.Parse(temp2[1]));
+                ISingleton<ItemDataMgr>.Instance().UseItem(uint.Parse(ingredient[0]), int.Parse(ingredient[1]));
             }
         }
         // Redraws from the stored recipe type so the slots and button reflect the inventory after

@@ -53,10 +53,10 @@ public class ExpeditionMgr:ISingleton<ExpeditionMgr> {
         SaveExpeditionData();
     }
 
-    public void GotAward(int recharge)
+    public void GotAward(int index)
     {
         // Indexes 0 to 19 only; an honor id above 20 throws here.
-        GotAwardList[recharge] = true;
+        GotAwardList[index] = true;
         SaveExpeditionData();
     }
 }
