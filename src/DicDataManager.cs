@@ -483,20 +483,20 @@ public class DicDataManager
     {
         List<EBuffParam> list = new List<EBuffParam>();
         Skill skillData = this.GetSkillDataByID(id);
-        string[] str = skillData.Bufflist.Split(AppConst.GameJingHao);
-        for (int i = 0; i < str.Length; i++)
+        string[] entries = skillData.Bufflist.Split(AppConst.GameJingHao);
+        for (int i = 0; i < entries.Length; i++)
         {
-            string[] str2 = str[i].Split(AppConst.GameFenHao);
+            string[] parts = entries[i].Split(AppConst.GameFenHao);
             EBuffParam param = new EBuffParam();
-            param.buff = GetBuffDataByID(uint.Parse(str2[0]));
-            param.buffValue = float.Parse(str2[1]);
+            param.buff = GetBuffDataByID(uint.Parse(parts[0]));
+            param.buffValue = float.Parse(parts[1]);
             // -1 is the marker for "take the value from the skill's per-level Value list". Any
             // other number is used as written.
             if (param.buffValue == -1f)
             {
                 param.buffValue = GetBuffValueBySkill(id);
             }
-            param.continueTime = float.Parse(str2[2]);
+            param.continueTime = float.Parse(parts[2]);
             // The duration uses the same -1 marker and the same lookup. A -1 duration therefore
             // gets the skill's Value entry for the current level, not a separate duration column.
             if (param.continueTime == -1f)
@@ -520,17 +520,17 @@ public class DicDataManager
         Skill skillData = this.GetSkillDataByID(id);
         // The owning hero comes from GetHeroIDBySkillID, which gives 0 when no hero has this
         // skill. That 0 is passed on unchanged.
-        ItemInfo t=ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(GetHeroIDBySkillID(id));
+        ItemInfo heroInfo=ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(GetHeroIDBySkillID(id));
         string[] values = skillData.Value.Split(AppConst.GameFenHao);
 
-        if (t == null)
+        if (heroInfo == null)
         {
             return float.Parse(values[0]);
         }
 
         // skill_level counts from 1 here, so level 1 reads values[0]. A level of 0, or one above
         // the number of parts, throws IndexOutOfRangeException.
-        return float.Parse(values[t.skill_level - 1]);
+        return float.Parse(values[heroInfo.skill_level - 1]);
 
     }
 

@@ -37,7 +37,7 @@ public class FortressUI : FixedTimeUpdateUI
     private FuBenData mFubenData;
 
     /// <summary>
-    /// The reset costs 50 diamonds, but the balance test below reads Gold.
+    /// The reset costs 50 diamonds; the balance test below reads Gold, the diamond count.
     /// </summary>
     private int price=50;
     #endregion

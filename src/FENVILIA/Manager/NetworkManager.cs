@@ -312,10 +312,10 @@ namespace FENVILIA.Manager
             // A null cmd sends a message with no payload (data stays null).
             if(cmd != null)
             {
-			    MemoryStream o = new MemoryStream();
+			    MemoryStream stream = new MemoryStream();
 			
-			    Serializer.Serialize(o, cmd);
-                data = NetTools.MemoryStreamToBytes(o,0);
+			    Serializer.Serialize(stream, cmd);
+                data = NetTools.MemoryStreamToBytes(stream,0);
             }
 
             Message msg = new Message(cmdnumber,data);
@@ -350,10 +350,10 @@ namespace FENVILIA.Manager
 
             if (cmd != null)
             {
-                MemoryStream o = new MemoryStream();
+                MemoryStream stream = new MemoryStream();
 
-                Serializer.Serialize(o, cmd);
-                data = NetTools.MemoryStreamToBytes(o, 0);
+                Serializer.Serialize(stream, cmd);
+                data = NetTools.MemoryStreamToBytes(stream, 0);
             }
 
             Message msg = new Message(cmdnumber, data);
