@@ -24,8 +24,8 @@ public partial class ItemInfo {
                 //所有装备编号小于20000
                 if (Id < 20000) {
                     //武器
-                    list[0] = new ItemAttr() { id = (uint)AttrType.MinAttack, attrValue = (int)EquipAttrList[0].attrValue };
-                    list[1] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = (int)EquipAttrList[1].attrValue };
+                    list[0] = new ItemAttr() { id = (uint)AttrType.MinAttack, attrValue = EquipAttrList[0].attrValue };
+                    list[1] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = EquipAttrList[1].attrValue };
                     list[2] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = 0 };
                 }
                 break;
@@ -33,15 +33,15 @@ public partial class ItemInfo {
             case 2:
                 if (Id < 20000) {
                     //防具
-                    list[0] = new ItemAttr() { id = (uint)AttrType.Defence, attrValue = (int)EquipAttrList[0].attrValue};
-                    list[1] = new ItemAttr() { id = (uint)AttrType.Hp, attrValue = (int)EquipAttrList[1].attrValue };
+                    list[0] = new ItemAttr() { id = (uint)AttrType.Defence, attrValue = EquipAttrList[0].attrValue};
+                    list[1] = new ItemAttr() { id = (uint)AttrType.Hp, attrValue = EquipAttrList[1].attrValue };
                     list[2] = new ItemAttr() { id = (uint)AttrType.Hp, attrValue = 0 };
                 }
                 break;
             case 3:
                 //兵法
-                list[0] = new ItemAttr() { id = (uint)AttrType.MinAttack, attrValue = (int)EquipAttrList[0].attrValue };
-                list[1] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = (int)EquipAttrList[1].attrValue };
+                list[0] = new ItemAttr() { id = (uint)AttrType.MinAttack, attrValue = EquipAttrList[0].attrValue };
+                list[1] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = EquipAttrList[1].attrValue };
                 list[2] = new ItemAttr() { id = (uint)AttrType.MaxAttack, attrValue = 0 };
                 break;
 

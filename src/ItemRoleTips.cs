@@ -27,8 +27,8 @@ public class ItemRoleTips : ItemOpTips
     {
         base.ShowSelfItemData();
         this.mHeroData = DicDataManager.GetInstance().dic_Hero[base.ItemID];
-        ((Component)this.Profe1).gameObject.SetActive(this.mHeroData.profes1 != 0u);
-        ((Component)this.Profe2).gameObject.SetActive(this.mHeroData.profes2 != 0u);
+        this.Profe1.gameObject.SetActive(this.mHeroData.profes1 != 0u);
+        this.Profe2.gameObject.SetActive(this.mHeroData.profes2 != 0u);
         if (this.mHeroData.profes1 != 0u)
         {
             this.Profe1.sprite = ResourceManager.LoadSprite(Util.GetProfeIconNameByType((ProfeType)this.mHeroData.profes1));

@@ -22,12 +22,12 @@ public class ItemSkillTips : MonoBehaviour
         // Level 0 hides the level and experience lines, leaving only cost and description.
         if (level == 0u)
         {
-            ((Component)this.SkillLevel).gameObject.SetActive(false);
-            ((Component)this.SkillExp).gameObject.SetActive(false);
+            this.SkillLevel.gameObject.SetActive(false);
+            this.SkillExp.gameObject.SetActive(false);
         }
         else
         {
-            ((Component)this.SkillLevel).gameObject.SetActive(true);
+            this.SkillLevel.gameObject.SetActive(true);
             this.SkillLevel.text = LanguageMgr.Instance.GetText("Tips_Skill_level", new object[]
             {
                 Util.SetTextColor(level.ToString(), Util.GetQualityColor((int)level))
@@ -35,7 +35,7 @@ public class ItemSkillTips : MonoBehaviour
             // Experience is shown only below level 6; from level 6 up there is no next threshold.
             if (level < 6u)
             {
-                ((Component)this.SkillExp).gameObject.SetActive(true);
+                this.SkillExp.gameObject.SetActive(true);
                 this.SkillExp.text = LanguageMgr.Instance.GetText("Tips_Skill_Exp", new object[]
                 {
                     exp,
@@ -44,7 +44,7 @@ public class ItemSkillTips : MonoBehaviour
             }
             else
             {
-                ((Component)this.SkillExp).gameObject.SetActive(false);
+                this.SkillExp.gameObject.SetActive(false);
             }
         }
         this.SkillCost.text = LanguageMgr.Instance.GetText("Tips_Skill_Cost_Mp", new object[]

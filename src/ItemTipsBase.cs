@@ -44,7 +44,7 @@ public class ItemTipsBase : MonoBehaviour
         this.ItemID = BaseId;
         ItemUI itemUI = Util.TryAddComponent<ItemUI>(this.ItemUI);
         itemUI.SetData(this.ItemID);
-        this.ItemName.text = Util.SetTextColor(this.ItemData.Name, Util.GetQualityColor((int)this.ItemData.Quality));
+        this.ItemName.text = Util.SetTextColor(this.ItemData.Name, Util.GetQualityColor(this.ItemData.Quality));
         this.ShowSelfItemData();
     }
 
