@@ -57,7 +57,7 @@ public class GuidanceUI : UIWndBase
             Context.alignment = TextAnchor.MiddleCenter;
             Context.transform.localPosition = Vector3.zero; 
         }
-        else if (mNum==7)
+        else if (mNum==Max)
         {
             Context.gameObject.SetActive(true);
             Context.text = DicDataManager.GetInstance().dic_Information[114].TEXT;

@@ -36,15 +36,15 @@ public class IllstratedDataMgr : ISingleton<IllstratedDataMgr>
             {
                 IllstratedList.Add(id);
                 ISingleton<GameDataConfig>.Instance().WriteIllustratedData(instance);
-                if (type == 4)
+                if (type == (uint)ItemType.Role)
                 {
                     ISingleton<AchievementMgr>.Instance().UpdateAchievementData(AchievementType.UnlockIllustraedRole, 1, true);
                 }
-                else if (type == 5)
+                else if (type == (uint)ItemType.Enemy)
                 {
                     ISingleton<AchievementMgr>.Instance().UpdateAchievementData(AchievementType.UnlockIllustraedEnemy, 1, true);
                 }
-                else if (type == 3)
+                else if (type == (uint)ItemType.Equip)
                 {
                     ISingleton<AchievementMgr>.Instance().UpdateAchievementData(AchievementType.UnlockIllustraedEquip, 1, true);
                 }

@@ -24,7 +24,7 @@ public class ItemBuyTips : ItemTipsBase
         num = item.num;
         ShowButton();
         // Item type 4 always hides the buy panel, whatever show was passed.
-        if (ItemData.Type == 4)
+        if (ItemData.Type == (uint)ItemType.Role)
         {
             show = false;
         }

@@ -172,7 +172,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
 
         // MaxNum 0 means the item does not stack: each copy is its own entry.
         if(itemData.MaxNum == 0) {
-            if(info.GetType() == 4) {
+            if(info.GetType() == (uint)ItemType.Role) {
                 if (showRole) {
                     TipsManager.GetInstance().LoadGetRoleTips(info.Id);
                 }
@@ -211,7 +211,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
             + "x" + info.num);
         }
         // Types 3, 4 and 6 also register in the illustrated collection.
-        if(info.GetType() == 3 || info.GetType() == 4 || info.GetType() == 6) {
+        if(info.GetType() == (uint)ItemType.Equip || info.GetType() == (uint)ItemType.Role || info.GetType() == 6) {
             ISingleton<IllstratedDataMgr>.Instance().AddItem(info.Id);
         }
         WriteBagData();
@@ -281,7 +281,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
             }
             // Hero attributes are refreshed from the hero table on every load rather than taken
             // from the save.
-            if (info.GetType() == 4) {
+            if (info.GetType() == (uint)ItemType.Role) {
                 dbc.Hero hero = DicDataManager.GetInstance().dic_Hero[info.Id];
                 info.EquipAttrList[0].attrValue = hero.BaseValue1;
                 info.EquipAttrList[1].attrValue = hero.BaseValue2;
@@ -329,7 +329,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
         ItemInfo info = new ItemInfo(itemData, 1);
         info.package_type = PackageType.PackageType_Equip;
         info.package_pos.x = 0;
-        info.package_pos.y = 4;
+        info.package_pos.y = ArmyProp.LeaderPart;
         AddItem(info, false, false);
     }
 
@@ -347,7 +347,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
         if (common.package_type == PackageType.PackageType_Equip) {
             // Slot 4 holds the leader; moving the only battle-ready leader to a non-leader slot is
             // refused, while moving it between leader slots is allowed.
-            if (common.package_pos.y == 4 && ArmyDataMgr.Instance().GetCanBattleArmyNum() == 1 && y != 4) {
+            if (common.package_pos.y == ArmyProp.LeaderPart && ArmyDataMgr.Instance().GetCanBattleArmyNum() == 1 && y != ArmyProp.LeaderPart) {
                 ISingleton<CommonTip>.Instance().ShowTip("不能移除最后一个主将", TipType.PopTip);
                 return;
             }
@@ -386,7 +386,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     public void ArmyUnEquipItem(ItemInfo equip) {
         int previous = ArmyDataMgr.Instance().GetArmyTotalFight();
         // Only armies with x below 5 are covered by the last-leader check.
-        if (equip.package_pos.x < 5 && equip.package_pos.y == 4 && ArmyDataMgr.Instance().GetCanBattleArmyNum() == 1) {
+        if (equip.package_pos.x < 5 && equip.package_pos.y == ArmyProp.LeaderPart && ArmyDataMgr.Instance().GetCanBattleArmyNum() == 1) {
             ISingleton<CommonTip>.Instance().ShowTip("不能移除最后一个主将", TipType.PopTip);
             return;
         }
@@ -407,7 +407,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     /// </summary>
     public void HouQinEquipItem(ItemInfo common, int x, int y, ItemInfo equip = null) {
         if (common.package_type == PackageType.PackageType_Equip) {
-            if (common.package_pos.y == 4 && ArmyDataMgr.Instance().GetCanBattleArmyNum() == 1) {
+            if (common.package_pos.y == ArmyProp.LeaderPart && ArmyDataMgr.Instance().GetCanBattleArmyNum() == 1) {
                 ISingleton<CommonTip>.Instance().ShowTip("不能移除最后一个主将", TipType.PopTip);
                 return;
             }
@@ -454,26 +454,26 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     }
 
     /// <summary>
-    /// common is the stone being inlaid at pos; equip, if nonzero, is the stone it replaces and is
+    /// stoneId is the stone being inlaid at pos; oldStoneId, if nonzero, is the stone it replaces and is
     /// returned to the bag.
     /// </summary>
-    public void InlayItem(ItemInfo baseInfo, uint common, int pos, uint equip = 0) {
-        ItemInfo commonInfo = GetOverLayItemListByID(common);
-        if (commonInfo != null) {
-            baseInfo.InlayStones[pos] = common;
-            commonInfo.num--;
-            if (commonInfo.num <= 0) {
-                Itemlist.Remove(commonInfo);
+    public void InlayItem(ItemInfo baseInfo, uint stoneId, int pos, uint oldStoneId = 0) {
+        ItemInfo stoneInfo = GetOverLayItemListByID(stoneId);
+        if (stoneInfo != null) {
+            baseInfo.InlayStones[pos] = stoneId;
+            stoneInfo.num--;
+            if (stoneInfo.num <= 0) {
+                Itemlist.Remove(stoneInfo);
             }
         }
 
-        if(equip != 0) {
-            ItemInfo equipInfo = GetOverLayItemListByID(equip);
-            if(equipInfo != null) {
-                equipInfo.num++;
+        if(oldStoneId != 0) {
+            ItemInfo oldStoneInfo = GetOverLayItemListByID(oldStoneId);
+            if(oldStoneInfo != null) {
+                oldStoneInfo.num++;
             }
             else {
-                dbc.Item itemData = DicDataManager.GetInstance().GetItemDataByID(equip);
+                dbc.Item itemData = DicDataManager.GetInstance().GetItemDataByID(oldStoneId);
                 ItemInfo newItem = new ItemInfo(itemData, 1);
                 Itemlist.Add(newItem);
             }

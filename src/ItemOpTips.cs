@@ -103,10 +103,10 @@ public class ItemOpTips : ItemTipsBase
     private bool IsCanEquip(ItemInfo common, int x, int y)
     {
         //装备的TIPS，判断能否装备
-        if (y == 0)
+        if (y == (int)EquipPosition.Position_Wuqi_ATK)
         {
             //武器，判断武将
-            ItemInfo roleInfo = ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, x, 4);
+            ItemInfo roleInfo = ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, x, ArmyProp.LeaderPart);
             if (roleInfo != null)
             {
                 dbc.Hero heroData = DicDataManager.GetInstance().dic_Hero[roleInfo.Id];
@@ -117,10 +117,10 @@ public class ItemOpTips : ItemTipsBase
                 }
             }
         }
-        else if (y == 4)
+        else if (y == ArmyProp.LeaderPart)
         {
             //武将，判断武器
-            ItemInfo equipInfo = ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, x, 0);
+            ItemInfo equipInfo = ItemDataMgr.Instance().GetItemByPostion(PackageType.PackageType_Equip, x, (int)EquipPosition.Position_Wuqi_ATK);
             if (equipInfo != null)
             {
                 dbc.Hero heroData = DicDataManager.GetInstance().dic_Hero[common.Id];

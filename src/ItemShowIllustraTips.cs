@@ -17,7 +17,7 @@ public class ItemShowIllustraTips : MonoBehaviour
     {
         // Type 5 reads artwork from the enemy table; every other type uses the hero table. The
         // description always comes from the item table, so the ID must exist there too.
-        if (type == 5u)
+        if (type == (uint)ItemType.Enemy)
         {
             this.Card.sprite = ResourceManager.LoadSprite(DicDataManager.GetInstance().dic_Enemy[id].card);
         }

@@ -40,20 +40,20 @@ public class JunXianMgr : ISingleton<JunXianMgr>
     public void AddBody(int body)
     {
         TotalBody += body;
-        ISingleton<CommonTip>.Instance().ShowTipsById(102, Util.SetTextColor("【 增加人口  】", Util.GetQualityColor(6))  + "x" + body);
+        ISingleton<CommonTip>.Instance().ShowTipsById(102, Util.SetTextColor("【 增加人口  】", Util.GetQualityColor((int)Quality.Quality_Red))  + "x" + body);
         UnLockJunXian();
     }
 
     public void UnLockJunXian()
     {
         //增加军衔解锁
-        int hero = ISingleton<ItemDataMgr>.Instance().GetItemNumByType(ItemType.Role);
+        int heroNum = ISingleton<ItemDataMgr>.Instance().GetItemNumByType(ItemType.Role);
         Dictionary < uint, dbc.Junxian > list = DicDataManager.GetInstance().dic_JunXian;
         foreach (KeyValuePair<uint, dbc.Junxian> info in list)
         {
             // Each rank is checked on its own, so one call can unlock several; unlocks are never
             // taken back.
-            if (TotalBody >= info.Value.NeedBody && hero >= info.Value.NeedHero)
+            if (TotalBody >= info.Value.NeedBody && heroNum >= info.Value.NeedHero)
             {
                 UnLockID(info.Key);
             }
