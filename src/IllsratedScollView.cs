@@ -22,9 +22,9 @@ public class IllsratedScollView:MonoBehaviour
 
     List<Item> BagSort(List<Item> list)
     {
-        list.Sort((Item list1, Item list2) =>
+        list.Sort((Item item1, Item item2) =>
         {
-            return SortGameItemList(list1, list2);
+            return SortGameItemList(item1, item2);
         });
         return list;
     }
@@ -33,13 +33,13 @@ public class IllsratedScollView:MonoBehaviour
     /// Orders by higher quality first, then by ascending ID when qualities match, so equal-quality
     /// items keep a fixed order.
     /// </summary>
-    int SortGameItemList(Item list1, Item list2)
+    int SortGameItemList(Item item1, Item item2)
     {
         int value = 0;
-        value = list2.Quality.CompareTo(list1.Quality);
+        value = item2.Quality.CompareTo(item1.Quality);
         if (value == 0)
         {
-            value = list1.ID.CompareTo(list2.ID);
+            value = item1.ID.CompareTo(item2.ID);
         }
         return value;
     }

@@ -31,20 +31,20 @@ public class InlayItem : MonoBehaviour
             
             return;
         }
-        mlist.Sort((ItemInfo list1, ItemInfo list2) =>
+        mlist.Sort((ItemInfo info1, ItemInfo info2) =>
         {
-            return list1.m_qaulity.CompareTo(list2.m_qaulity);
+            return info1.m_qaulity.CompareTo(info2.m_qaulity);
         });
         StoneRoot.SetActive(true);
         Util.ClearChild(StoneRoot.transform);
-        foreach (ItemInfo znfo in mlist)
+        foreach (ItemInfo info in mlist)
         {
             // The gem already in this slot is left out of the picker.
-            if (znfo.Id == mID) continue;
+            if (info.Id == mID) continue;
             GameObject obj = Util.AddCloneToTarget(Itemcase2, StoneRoot);
              obj.SetActive(true);
             InlayItemcase item = obj.GetComponent<InlayItemcase>();
-            item.SetData(this,znfo);
+            item.SetData(this,info);
         }
 
         // A remove option is added only when the slot holds a gem.

@@ -43,12 +43,12 @@ public class ItemPriceUI : MonoBehaviour
     private void ShowPrice(uint price)
     {
         // Base 100 per tier. For example, 123456 gives 12 gold, 34 silver and 56 copper.
-        uint num1 =  price / (100 * 100);//金币
+        uint gold =  price / (100 * 100);//金币
         
-        uint num2 = price % (100 * 100) / 100;//银币
-        uint num3 = price % (100 * 100) % 100;//铜币
+        uint silver = price % (100 * 100) / 100;//银币
+        uint copper = price % (100 * 100) % 100;//铜币
 
-        uint[] arr = { num1, num2, num3 };
+        uint[] arr = { gold, silver, copper };
         for (int i = 0; i < arr.Length; ++i)
         {
             Moneylist[i].gameObject.SetActive(arr[i] != 0);

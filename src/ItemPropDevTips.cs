@@ -76,7 +76,7 @@ public class ItemPropDevTips : ItemPropTips {
                 break;
             case PropType.ARandomProp:
                 //果脯随机产生道具
-                if (!ISCanRandomProp((uint)itemUse.Param))
+                if (!ISCanRandomProp(itemUse.Param))
                 {
                     // Without a key, nothing is consumed. With a key, the key and the prop are
                     // both consumed.
@@ -111,13 +111,13 @@ public class ItemPropDevTips : ItemPropTips {
         List<DropItem> dropPieceItemList = new List<DropItem>();
         List<uint> randomID = new List<uint>();
         Dictionary<uint, Hero> dirHeroData = DicDataManager.GetInstance().dic_Hero;
-        foreach (KeyValuePair<uint, Hero> Taller in dirHeroData)
+        foreach (KeyValuePair<uint, Hero> hero in dirHeroData)
         {
             // The pool is only heroes with rarity 3. The item id is the hero id plus 20000. An
             // empty pool would make the index invalid.
-            if (Taller.Value.Rare == 3)
+            if (hero.Value.Rare == 3)
             {
-                randomID.Add(Taller.Key);
+                randomID.Add(hero.Key);
             }
         }
         DropItem dropItem = new DropItem();
@@ -132,13 +132,13 @@ public class ItemPropDevTips : ItemPropTips {
     /// </summary>
     private bool ISCanRandomProp(uint cost)
     {
-        ItemInfo itemInfo = ItemDataMgr.Instance().GetOverLayItemListByID(cost);
-        if (itemInfo == null)
+        ItemInfo keyInfo = ItemDataMgr.Instance().GetOverLayItemListByID(cost);
+        if (keyInfo == null)
         {
             CommonTip.Instance().ShowTip("钥匙不足", TipType.PopTip, 1.5f);
             return false;
         }
-        ItemDataMgr.Instance().UseItem(itemInfo.Id, 1);
+        ItemDataMgr.Instance().UseItem(keyInfo.Id, 1);
         TipsManager.GetInstance().LoadGetItemTips(GetPropList(cost));
         return true;
     }

@@ -53,7 +53,7 @@ public class ItemRoleDevTips : ItemRoleTips
         string newColor = "ff2f2f";
         // Quality at or above the number of Advanced rows means fully promoted; otherwise the next
         // row is keyed by quality + 1, so the table keys must run contiguously from 1.
-        if ((int)base.itemInfo.m_qaulity >= dic_Advanced.Count)
+        if (base.itemInfo.m_qaulity >= dic_Advanced.Count)
         {
             this.MaxAndancedTips.SetActive(true);
             this.CommonAndanced.SetActive(false);
@@ -63,11 +63,11 @@ public class ItemRoleDevTips : ItemRoleTips
             this.MaxAndancedTips.SetActive(false);
             this.CommonAndanced.SetActive(true);
             this.ad = dic_Advanced[(uint)(base.itemInfo.m_qaulity + 1)];
-            ItemInfo overLayItemListByID = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(base.mHeroData.Piece);
+            ItemInfo pieceInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(base.mHeroData.Piece);
             int num = 0;
-            if (overLayItemListByID != null)
+            if (pieceInfo != null)
             {
-                num = overLayItemListByID.num;
+                num = pieceInfo.num;
             }
             // Cost is a separator-delimited list indexed by Rare - 2, so rarity 2 reads the first
             // entry; a rarity below 2 or beyond the list length throws.
@@ -99,8 +99,8 @@ public class ItemRoleDevTips : ItemRoleTips
             }
             else
             {
-                ItemInfo overLayItemListByID2 = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1902u);
-                if (overLayItemListByID2 != null && overLayItemListByID2.num >= this.costNvwo)
+                ItemInfo stoneInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1902u);
+                if (stoneInfo != null && stoneInfo.num >= this.costNvwo)
                 {
                     newColor = "4ed77e";
                     this.AndancedButton.interactable = true;

@@ -16,8 +16,8 @@ public class ItemRolePieceTips : ItemRoleDevTips
     {
         // Shard item IDs are the hero ID plus 20000.
         base.mHeroData = DicDataManager.GetInstance().dic_Hero[base.ItemID - 20000u];
-        ((Component)this.Profe1).gameObject.SetActive(base.mHeroData.profes1 != 0u);
-        ((Component)this.Profe2).gameObject.SetActive(base.mHeroData.profes2 != 0u);
+        this.Profe1.gameObject.SetActive(base.mHeroData.profes1 != 0u);
+        this.Profe2.gameObject.SetActive(base.mHeroData.profes2 != 0u);
         if (base.mHeroData.profes1 != 0u)
         {
             this.Profe1.sprite = ResourceManager.LoadSprite(Util.GetProfeIconNameByType((ProfeType)base.mHeroData.profes1));
@@ -46,7 +46,7 @@ public class ItemRolePieceTips : ItemRoleDevTips
         itemAttr4.attrValue = base.mHeroData.BaseValue4;
         list.Add(itemAttr4);
         UIEventListener.Get(this.Card.gameObject).onClick = null;
-        ((Component)this.CardDec).gameObject.SetActive(false);
+        this.CardDec.gameObject.SetActive(false);
         base.itemInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(base.ItemID);
         if (base.itemInfo != null)
         {
@@ -69,7 +69,7 @@ public class ItemRolePieceTips : ItemRoleDevTips
             }
             if (base.itemInfo.num >= 8)
             {
-                ((Component)this.CardDec).gameObject.SetActive(true);
+                this.CardDec.gameObject.SetActive(true);
                 this.Card.sprite = ResourceManager.LoadSprite(base.mHeroData.Card);
                 UIEventListener.Get(this.Card.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnShowIllstraTips);
             }
@@ -110,8 +110,8 @@ public class ItemRolePieceTips : ItemRoleDevTips
         }
         else
         {
-            ItemInfo overLayItemListByID = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1902u);
-            if (overLayItemListByID != null && overLayItemListByID.num >= this.costNvwo)
+            ItemInfo stoneInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1902u);
+            if (stoneInfo != null && stoneInfo.num >= this.costNvwo)
             {
                 newColor = "4ed77e";
                 this.AndancedButton.interactable = true;

@@ -13,14 +13,14 @@ public class ItemStoneUI : MonoBehaviour
             // Slots at or above quality are hidden; stones must have at least as many entries as
             // Stonelist.
             this.Stonelist[i].SetActive(i < quality);
-            Image component = this.Stonelist[i].transform.FindChild("Image").GetComponent<Image>();
+            Image stoneImage = this.Stonelist[i].transform.FindChild("Image").GetComponent<Image>();
             // A stone ID of 0 marks an empty socket.
-            component.gameObject.SetActive(stones[i] != 0u);
+            stoneImage.gameObject.SetActive(stones[i] != 0u);
             if (stones[i] != 0u)
             {
                 Item itemDataByID = DicDataManager.GetInstance().GetItemDataByID(stones[i]);
                 string stoneSpriteName = Util.GetStoneSpriteName(itemDataByID.Quality);
-                component.sprite = ResourceManager.LoadSprite(stoneSpriteName);
+                stoneImage.sprite = ResourceManager.LoadSprite(stoneSpriteName);
             }
         }
     }
