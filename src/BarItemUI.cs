@@ -69,7 +69,7 @@ public class BarItemUI : MonoBehaviour
     /// </summary>
     private void SetItemNum(uint oneId, uint tenId)
     {
-        ItemInfo oneTicket = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(oneId);
+        ItemInfo oneTicket = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(oneId);
 
         if (oneTicket != null)
         {
@@ -82,7 +82,7 @@ public class BarItemUI : MonoBehaviour
 
         Num1.text = mOneTicketNum.ToString();
 
-        ItemInfo tenTicket = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(tenId);
+        ItemInfo tenTicket = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(tenId);
 
         if (tenTicket != null)
         {

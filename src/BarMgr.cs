@@ -331,7 +331,7 @@ public class BarMgr : ISingleton<BarMgr>
         {
             int index = 0;
 
-            index = Util.GetRandomValue1(bar.Gailv);
+            index = Util.GetRandomIndex(bar.Gailv);
 
             if (index == 0)
             {

@@ -288,7 +288,7 @@ public class DicDataManager
         yield return new WaitForEndOfFrame();
         LoadUpdateMap();
         yield return new WaitForEndOfFrame();
-        LoadJunJiChu();
+        LoadTreasureMap();
         yield return new WaitForEndOfFrame();
         LoadUpdateMap();
         yield return new WaitForEndOfFrame();
@@ -520,7 +520,7 @@ public class DicDataManager
         Skill skillData = this.GetSkillDataByID(id);
         // The owning hero comes from GetHeroIDBySkillID, which gives 0 when no hero has this
         // skill. That 0 is passed on unchanged.
-        ItemInfo heroInfo=ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(GetHeroIDBySkillID(id));
+        ItemInfo heroInfo=ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(GetHeroIDBySkillID(id));
         string[] values = skillData.Value.Split(AppConst.GameFenHao);
 
         if (heroInfo == null)
@@ -1232,10 +1232,9 @@ public class DicDataManager
     /// <summary>
     ///藏宝图数据
     /// </summary>
-    public void LoadJunJiChu()
+    public void LoadTreasureMap()
     {
-        // Fills dic_TreasureMap from the TreasureMap table. The JunJiChu save data is handed to
-        // JunJiChuMgr separately, in LoadSaveData.
+        // Fills dic_TreasureMap from the TreasureMap table.
         TreasureMapTable tem = ProtoTool.Load<TreasureMapTable>("TreasureMap");
         dic_TreasureMap = ProtoTool.BuildMap<uint, TreasureMap>("ID", tem.tlist);
     }

@@ -51,7 +51,7 @@ public class EquipMakeItem : MonoBehaviour
             }
             else
             {
-                info = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(id);
+                info = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(id);
                 if (info != null)
                 {
                     haveNum = (int)info.num;

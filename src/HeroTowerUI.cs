@@ -41,7 +41,7 @@ public class HeroTowerUI : UIWndBase {
         Icon.sprite = ResourceManager.LoadSprite(DicDataManager.GetInstance().dic_Item[configID].Icon);
         // The reset item count is read fresh on every refresh, so after a reset the button and
         // counter show the remaining stock.
-        ItemInfo resetItem = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1904);
+        ItemInfo resetItem = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(1904);
         if (resetItem != null) {
                num = resetItem.num;
         }

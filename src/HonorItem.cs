@@ -84,7 +84,7 @@ public class HonorItem : MonoBehaviour {
         GetButton.interactable = false;
         GetButton.image.sprite = ResourceManager.LoadSprite("button_100");
         // Uses the RewardID and RewardNum last filled by ShowAwards for this row.
-        Util.GetAndShowAward2(RewardID,RewardNum,1);
+        Util.GetAndShowAward(RewardID,RewardNum,1);
         ISingleton<ExpeditionMgr>.Instance().GotAward((int)rongYu.ID - 1);
     }
 }

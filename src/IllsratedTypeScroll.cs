@@ -28,7 +28,7 @@ public class IllsratedTypeScroll : UILoopScroll
         uint id = itemData.ID;
         if (mIllstrated.Contains(id))
         {
-            ItemInfo info = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(id);
+            ItemInfo info = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(id);
             // For an unlocked role, a held copy shows live data and is clickable; otherwise it
             // shows the item ID offset by 20000.
             if (itemData.Type == (uint)ItemType.Role)

@@ -43,7 +43,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     /// Returns the first entry with this Id; for stackable items that is the single stack, for
     /// non-stackable items it is just any one copy.
     /// </summary>
-    public ItemInfo GetOverLayItemListByID(uint id) {
+    public ItemInfo GetOverLayItemByID(uint id) {
         foreach (ItemInfo info in Itemlist) {
             if (info.Id == id) {
                 return info;
@@ -56,7 +56,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     /// Reads only the first matching entry, so for non-stackable items with several copies this
     /// returns that one entry's num, not a total.
     /// </summary>
-    public int GetItemNumByType(uint id) {
+    public int GetItemNumByID(uint id) {
         foreach (ItemInfo info in Itemlist) {
             if (info.Id == id) {
                 return info.num;
@@ -176,7 +176,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
                 if (showRole) {
                     TipsManager.GetInstance().LoadGetRoleTips(info.Id);
                 }
-                if (GetOverLayItemListByID(info.Id) == null) {
+                if (GetOverLayItemByID(info.Id) == null) {
                     Itemlist.Add(info);
                     ISingleton<JunXianMgr>.Instance().UnLockJunXian();
 
@@ -197,7 +197,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
         else {
             // Stackable items merge into the existing stack; num is added with no check against
             // MaxNum.
-            ItemInfo addItemInfo = GetOverLayItemListByID(info.Id);
+            ItemInfo addItemInfo = GetOverLayItemByID(info.Id);
             if (addItemInfo != null) {
                 addItemInfo.num = addItemInfo.num + info.num;
             }
@@ -246,7 +246,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     /// bag but still saves and counts toward tasks.
     /// </summary>
     public void UseItem(uint id, int num) {       
-        ItemInfo itemInfo = GetOverLayItemListByID(id);
+        ItemInfo itemInfo = GetOverLayItemByID(id);
         if (itemInfo != null) {
             itemInfo.num = itemInfo.num - num;
             if(itemInfo.num <= 0) {
@@ -458,7 +458,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     /// returned to the bag.
     /// </summary>
     public void InlayItem(ItemInfo baseInfo, uint stoneId, int pos, uint oldStoneId = 0) {
-        ItemInfo stoneInfo = GetOverLayItemListByID(stoneId);
+        ItemInfo stoneInfo = GetOverLayItemByID(stoneId);
         if (stoneInfo != null) {
             baseInfo.InlayStones[pos] = stoneId;
             stoneInfo.num--;
@@ -468,7 +468,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
         }
 
         if(oldStoneId != 0) {
-            ItemInfo oldStoneInfo = GetOverLayItemListByID(oldStoneId);
+            ItemInfo oldStoneInfo = GetOverLayItemByID(oldStoneId);
             if(oldStoneInfo != null) {
                 oldStoneInfo.num++;
             }
@@ -486,7 +486,7 @@ public class ItemDataMgr : ISingleton<ItemDataMgr> {
     /// it is simply lost.
     /// </summary>
     public void unInlayItem(ItemInfo baseInfo, uint id, int pos, bool show = false) {
-        ItemInfo overInfo = GetOverLayItemListByID(id);        
+        ItemInfo overInfo = GetOverLayItemByID(id);        
         dbc.Item itemData = DicDataManager.GetInstance().GetItemDataByID(id);
         if (overInfo != null) {
             overInfo.num++;

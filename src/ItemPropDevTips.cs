@@ -132,7 +132,7 @@ public class ItemPropDevTips : ItemPropTips {
     /// </summary>
     private bool ISCanRandomProp(uint cost)
     {
-        ItemInfo keyInfo = ItemDataMgr.Instance().GetOverLayItemListByID(cost);
+        ItemInfo keyInfo = ItemDataMgr.Instance().GetOverLayItemByID(cost);
         if (keyInfo == null)
         {
             CommonTip.Instance().ShowTip("钥匙不足", TipType.PopTip, 1.5f);

@@ -63,7 +63,7 @@ public class ItemRoleDevTips : ItemRoleTips
             this.MaxAndancedTips.SetActive(false);
             this.CommonAndanced.SetActive(true);
             this.ad = dic_Advanced[(uint)(base.itemInfo.m_qaulity + 1)];
-            ItemInfo pieceInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(base.mHeroData.Piece);
+            ItemInfo pieceInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(base.mHeroData.Piece);
             int num = 0;
             if (pieceInfo != null)
             {
@@ -99,7 +99,7 @@ public class ItemRoleDevTips : ItemRoleTips
             }
             else
             {
-                ItemInfo stoneInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1902u);
+                ItemInfo stoneInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(1902u);
                 if (stoneInfo != null && stoneInfo.num >= this.costNvwo)
                 {
                     newColor = "4ed77e";

@@ -47,7 +47,7 @@ public class ItemRolePieceTips : ItemRoleDevTips
         list.Add(itemAttr4);
         UIEventListener.Get(this.Card.gameObject).onClick = null;
         this.CardDec.gameObject.SetActive(false);
-        base.itemInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(base.ItemID);
+        base.itemInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(base.ItemID);
         if (base.itemInfo != null)
         {
             // Thresholds unlock in order: 2 shards for stats, 4 for skill, 6 for formation, 8 for
@@ -110,7 +110,7 @@ public class ItemRolePieceTips : ItemRoleDevTips
         }
         else
         {
-            ItemInfo stoneInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1902u);
+            ItemInfo stoneInfo = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(1902u);
             if (stoneInfo != null && stoneInfo.num >= this.costNvwo)
             {
                 newColor = "4ed77e";

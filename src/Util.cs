@@ -53,7 +53,7 @@ public static class Util
         }
     }
 
-    /// <summary>Gives the items, each written "id;num", num times multiple, as GetAndShowAward2 does.</summary>
+    /// <summary>Gives the items, each written "id;num", num times multiple, as the overload below does.</summary>
     public static void GetAndShowAward(string[] items, int multiple)
     {
         string[] ids = new string[items.Length];
@@ -64,11 +64,11 @@ public static class Util
             ids[i] = item[0];
             nums[i] = item[1];
         }
-        GetAndShowAward2(ids, nums, multiple);
+        GetAndShowAward(ids, nums, multiple);
     }
 
     /// <summary>Gives each ids[i] nums[i] times multiple, then shows them all in the got-items tips.</summary>
-    public static void GetAndShowAward2(string[] ids, string[] nums, int multiple)
+    public static void GetAndShowAward(string[] ids, string[] nums, int multiple)
     {
         List<DropItem> list = new List<DropItem>();
         for (int i = 0; i < ids.Length; i++)
@@ -302,7 +302,7 @@ public static class Util
     /// <summary>
     /// Draws an index of weights split by GameFenHao, e.g. "80;15;5" gives 0 eight times in ten.
     /// </summary>
-    public static int GetRandomValue1(string weights)
+    public static int GetRandomIndex(string weights)
     {
         string[] entries = weights.Split(AppConst.GameFenHao);
         int total = 0;

@@ -19,7 +19,7 @@ public class DataAndSavesTests
                 Assert.True(((IDictionary)field.GetValue(dic)).Count > 0, field.Name);
             }
         }
-        ItemInfo hero = ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(42101);
+        ItemInfo hero = ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(42101);
         Assert.Equal(PackageType.PackageType_Equip, hero.package_type);
         Assert.Equal(0, hero.package_pos.x);
         Assert.Equal(4, hero.package_pos.y);
@@ -47,7 +47,7 @@ public class DataAndSavesTests
 
         Assert.Equal(500, ISingleton<GameDataMgr>.Instance().Coin);
         Assert.False(ISingleton<GameDataMgr>.Instance().IsGuid);
-        Assert.Equal(3, ISingleton<ItemDataMgr>.Instance().GetItemNumByType(1001));
+        Assert.Equal(3, ISingleton<ItemDataMgr>.Instance().GetItemNumByID(1001));
         Assert.Single(ISingleton<ItemDataMgr>.Instance().GetItemListByID(42101));
         PlayerMapMgr map = ISingleton<PlayerMapMgr>.Instance();
         Assert.Equal(new[] { 1, 2, 3, 4, 5 }, new[] { map.MapState, map.MapCounty, map.MapLevel, map.PostionX, map.PostionY });
@@ -90,7 +90,7 @@ public class DataAndSavesTests
         bag.AddItem(new ItemInfo(dic.dic_Item[1001], 2), false, false);
         bag.AddItem(new ItemInfo(dic.dic_Item[1001], 3), false, false);
         Assert.Single(bag.GetItemListByID(1001));
-        Assert.Equal(5, bag.GetItemNumByType(1001));
+        Assert.Equal(5, bag.GetItemNumByID(1001));
 
         // Equipment does not stack: one entry per copy.
         bag.GMGetItem(3001, 2, false);
@@ -99,7 +99,7 @@ public class DataAndSavesTests
         // A second copy of a hero becomes ten of its piece (hero id + 20000).
         bag.AddItem(new ItemInfo(dic.dic_Item[42101], 1), false, false);
         Assert.Single(bag.GetItemListByID(42101));
-        Assert.Equal(10, bag.GetItemNumByType(62101));
+        Assert.Equal(10, bag.GetItemNumByID(62101));
 
         // Money goes to the purse, not the bag.
         bag.AddItem(new ItemInfo(dic.dic_Item[1], 70), false, false);

@@ -62,7 +62,7 @@ public class ExpeditionAndActivityTests : PlayedGameTest
 
         Tap(ui, "GetDailyAwardBtn");
         Assert.Equal(1000, ISingleton<GameDataMgr>.Instance().Coin);
-        Assert.Equal(2, ISingleton<ItemDataMgr>.Instance().GetItemNumByType(2011));
+        Assert.Equal(2, ISingleton<ItemDataMgr>.Instance().GetItemNumByID(2011));
         Assert.Equal("已领取", TextOf(ui, "GetDailyAwardBtn/Label"));
         Tap(ui, "GetDailyAwardBtn");
         Assert.Equal(1000, ISingleton<GameDataMgr>.Instance().Coin);
@@ -150,7 +150,7 @@ public class ExpeditionAndActivityTests : PlayedGameTest
         ExecuteEvents.Tap(first.gameObject);
         ExecuteEvents.Tap(first.gameObject);
         Assert.Equal(new[] { 1000, 50 }, new[] { ISingleton<GameDataMgr>.Instance().Coin, ISingleton<GameDataMgr>.Instance().Soul });
-        Assert.Equal(new[] { 2, 5 }, new[] { ISingleton<ItemDataMgr>.Instance().GetItemNumByType(1001), ISingleton<ItemDataMgr>.Instance().GetItemNumByType(2011) });
+        Assert.Equal(new[] { 2, 5 }, new[] { ISingleton<ItemDataMgr>.Instance().GetItemNumByID(1001), ISingleton<ItemDataMgr>.Instance().GetItemNumByID(2011) });
         Tap(honor, "CloseButton");
         Tap(ui, "HonorButton");
         first = Child(UIManager.Instance.CurShowWnd, "mScroll/HonorItem_0").GetComponent<HonorItem>();

@@ -50,7 +50,7 @@ public class MallTests : PlayedGameTest
 
     private static int Bag(uint id)
     {
-        return ISingleton<ItemDataMgr>.Instance().GetItemNumByType(id);
+        return ISingleton<ItemDataMgr>.Instance().GetItemNumByID(id);
     }
 
     [Fact]

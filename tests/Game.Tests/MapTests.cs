@@ -408,7 +408,7 @@ public class MapTests : PlayedGameTest
         Assert.Equal("涿郡铁矿", mines.Title.text);
         Assert.Equal("100/100", mines.MItem.Num.text);
         Tap(mines, "GetButton");
-        Assert.Equal(100, ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(2011).num);
+        Assert.Equal(100, ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(2011).num);
         Assert.Equal("0/100", mines.MItem.Num.text);
         Tap(mines, "GetButton");
         Assert.Contains("矿产尚未产出", Tips());
@@ -417,7 +417,7 @@ public class MapTests : PlayedGameTest
         mgr.CollectTime[111118] = TimeSynchMgr.GetInstance().GetCurSecond() - 3 * 3600 + 60;
         Assert.Equal(20, mgr.GetMinesNum(111118));
         mgr.ResetMines(111118);
-        Assert.Equal(120, ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(2011).num);
+        Assert.Equal(120, ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(2011).num);
     }
 
     [Fact]
@@ -443,7 +443,7 @@ public class MapTests : PlayedGameTest
         ExecuteEvents.Tap(dialog.FinishButton);
         PlayerLoop.Frame();
         Assert.Null(GameObject.Find("DialogTips"));
-        Assert.Equal(1, ISingleton<ItemDataMgr>.Instance().GetOverLayItemListByID(1005).num);
+        Assert.Equal(1, ISingleton<ItemDataMgr>.Instance().GetOverLayItemByID(1005).num);
         Assert.Equal("0_4_0", Cell(map));
 
         // A one-line talk finishes at once and its NPC stays.
